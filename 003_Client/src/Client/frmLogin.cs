@@ -1,0 +1,108 @@
+namespace Client
+{
+    public partial class frmLogin : System.Windows.Window
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public frmLogin()
+        {
+            InitializeComponent();
+            DevExpress.Xpf.Core.ApplicationThemeHelper.ApplicationThemeName = ResourceLocator.StringTable.GWICHCfgOF(24262);
+            ((DevExpress.Xpf.Editors.TextEditBase)txtUserName).Text = Client.Properties.Settings.Default.UserName;
+            ((DevExpress.Xpf.Editors.TextEditBase)txtServerURL).Text = Client.Properties.Settings.Default.ServerURL;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void cmdExit_Click(object sender, System.Windows.RoutedEventArgs args)
+        {
+            DialogResult = new System.Nullable<bool>(false);
+            Close();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void cmdLogin_Click(object sender, System.Windows.RoutedEventArgs args)
+        {
+            // Validation runs in order: user name, then password, each returning with focus on the
+            // empty field before any network call.
+            string address = "";
+            string result = "";
+            if (((DevExpress.Xpf.Editors.TextEditBase)txtUserName).Text.Length == 0)
+            {
+                DevExpress.Xpf.Core.DXMessageBox.Show(ResourceLocator.StringTable.GWICHCfgOF(24296), App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
+                ((System.Windows.UIElement)txtUserName).Focus();
+                return;
+            }
+            if (((DevExpress.Xpf.Editors.TextEditBase)txtPassword).Text.Length == 0)
+            {
+                DevExpress.Xpf.Core.DXMessageBox.Show(ResourceLocator.StringTable.GWICHCfgOF(24314), App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
+                ((System.Windows.UIElement)txtPassword).Focus();
+                return;
+            }
+            // A new proxy is built on every attempt and stored in App.ClientProxy, so later
+            // windows use the endpoint chosen here.
+            App.ClientProxy = new Client.SigninService.SigninServiceClient(App.ClientContext, ResourceLocator.StringTable.GWICHCfgOF(24330));
+            string server = ((DevExpress.Xpf.Editors.TextEditBase)txtServerURL).Text.Trim();
+            // A suffix is appended only when the entered server lacks the marker text, so a value
+            // that already carries it is used as typed.
+            if (!server.Contains(ResourceLocator.StringTable.GWICHCfgOF(24366)))
+            {
+                server += ResourceLocator.StringTable.GWICHCfgOF(24372);
+            }
+
+            address = ResourceLocator.StringTable.GWICHCfgOF(24386) + server + ResourceLocator.StringTable.GWICHCfgOF(24410);
+            App.ClientProxy.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+            // Only opening the channel is guarded; a failure inside Login or CheckClientVersion is
+            // not caught here and escapes the handler.
+            try
+            {
+                App.ClientProxy.Open();
+            }
+            catch (System.Exception ex)
+            {
+                System.Windows.MessageBox.Show(ex.Message, App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
+                return;
+            }
+            result = App.ClientProxy.Login(((DevExpress.Xpf.Editors.TextEditBase)txtUserName).Text, ((DevExpress.Xpf.Editors.TextEditBase)txtPassword).Text);
+            // Any reply other than the success text is shown to the user as the message, so the
+            // service decides the wording.
+            if (result != ResourceLocator.StringTable.GWICHCfgOF(24442))
+            {
+                DevExpress.Xpf.Core.DXMessageBox.Show(result, App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
+                return;
+            }
+            App.UserName = ((DevExpress.Xpf.Editors.TextEditBase)txtUserName).Text;
+            Client.Properties.Settings.Default.UserName = App.UserName;
+            // The server box text is saved untrimmed and without the appended suffix, so the next
+            // sign-in rebuilds the address the same way.
+            Client.Properties.Settings.Default.ServerURL = ((DevExpress.Xpf.Editors.TextEditBase)txtServerURL).Text;
+            Client.Properties.Settings.Default.Save();
+
+            string clientVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            clientVersion = clientVersion.Substring(0, clientVersion.Length - 2);
+
+            result = App.ClientProxy.CheckClientVersion(clientVersion);
+            if (result != ResourceLocator.StringTable.GWICHCfgOF(24442))
+            {
+                DevExpress.Xpf.Core.DXMessageBox.Show(result, App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
+                // A version mismatch closes the window without setting DialogResult, after the
+                // user and server have already been saved.
+                Close();
+                return;
+            }
+
+            DialogResult = new System.Nullable<bool>(true);
+            Close();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void frmLogin_Loaded(object sender, System.Windows.RoutedEventArgs args)
+        {
+            // A remembered user name sends focus straight to the password box.
+            if (((DevExpress.Xpf.Editors.TextEditBase)txtUserName).Text.Length > 0)
+            {
+                ((System.Windows.UIElement)txtPassword).Focus();
+                return;
+            }
+            ((System.Windows.UIElement)txtUserName).Focus();
+        }
+    }
+}
