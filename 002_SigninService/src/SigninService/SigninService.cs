@@ -405,7 +405,7 @@ namespace SigninService
             System.Data.SQLite.SQLiteTransaction sqlTransaction = AppConfig.Connection.BeginTransaction();
             UserRecord objUser = new UserRecord();
 
-            objUser.LoadSorted();
+            objUser.DeleteAll();
 
             objUser = null;
             for (int i = 0; i < userList.Count; i++)
@@ -906,7 +906,7 @@ namespace SigninService
         }
         private void NotifyAllClient()
         {
-            CallbackChannels.AsParallel().ForAll((c) =>
+            CallbackChannels.ToList().AsParallel().ForAll((c) =>
             {
                 if (((ICommunicationObject)c).State == CommunicationState.Opened)
                 {

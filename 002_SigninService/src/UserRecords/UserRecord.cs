@@ -165,11 +165,12 @@ namespace UserRecords
 			dr = cmd.ExecuteReader();
 		}
 		
-		public void LoadByName(string sWhere)
+		public void LoadByName(string p_sUserName)
 		{
-			string strSQL = "Select * FROM User WHERE "+sWhere+"";
+			string strSQL = "Select * FROM User WHERE UserName=@UserName";
 			SQLiteCommand cmd = new SQLiteCommand(AppConfig.Connection);
 			cmd.CommandText = strSQL;
+			cmd.Parameters.AddWithValue("@UserName", p_sUserName);
 			
 			dr = cmd.ExecuteReader();
 		}
@@ -190,6 +191,13 @@ namespace UserRecords
 			cmd.CommandText = strSQL;
 			
 			dr = cmd.ExecuteReader();
+		}
+		
+		public void DeleteAll()
+		{
+			SQLiteCommand cmd = new SQLiteCommand(AppConfig.Connection);
+			cmd.CommandText = "DELETE FROM User";
+			cmd.ExecuteNonQuery();
 		}
 		
 		public DataTable QueryTable()

@@ -27,6 +27,8 @@ namespace App.Configuration
 
         public static int ProductCode;
 
+        public static string ProjectFile;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         static AppConfig()
         {
@@ -37,6 +39,7 @@ namespace App.Configuration
             AppConfig.StartTime = DateTime.Now;
             AppConfig.ActivationCode = "";
             AppConfig.ProductCode = 0;
+            AppConfig.ProjectFile = "";
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

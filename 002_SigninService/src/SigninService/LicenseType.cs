@@ -1,0 +1,9 @@
+namespace SigninService
+{
+	public enum LicenseType
+	{
+		Trial,
+		Hire,
+		HASP
+	}
+}
