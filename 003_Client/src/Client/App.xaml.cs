@@ -20,6 +20,8 @@ namespace Client
         public static string Theme = "";
         public static SQLiteConnection ConnectionProject = null;
         public static string ProjectFile = "";
+        public static string DefaultProjectFile = "Project" + AD.AC.strProjectExt;
+        internal static Properties.ResourceReader reader = new Properties.ResourceReader();
         
         public static SigninServiceClient ClientProxy = null;
         public static InstanceContext ClientContext = null;
@@ -224,7 +226,8 @@ namespace Client
                      "'PHOTO_WIDTH'    REAL," +
                      "'PHOTO_HEIGHT'    REAL," +
                      "'PHOTO_LEFT'    REAL," +
-                     "'PHOTO_TOP'    REAL" +
+                     "'PHOTO_TOP'    REAL," +
+                     "'USE_PHOTO'    INTEGER DEFAULT 1" +
                      ")";
             DbCommand command1 = new SQLiteCommand(ConnectionProject);
             command1.CommandText = strSQL;

@@ -586,10 +586,10 @@ namespace Client
 			passportController.FetchRecord(vNewPassportID);
 			if (passportController.NoMoreRecords()) {
                 // Copy text to new Passport
-                TextElement vOldPassportTextController = new TextElement();
+                TextLayers.TextElement vOldPassportTextController = new TextLayers.TextElement();
 				vOldPassportTextController.QueryById(vOldPassportID);
 				while (vOldPassportTextController.ReadRecord()) {
-					TextElement newPassportTextController = new TextElement();
+					TextLayers.TextElement newPassportTextController = new TextLayers.TextElement();
 					newPassportTextController.NewRecord = true;
 					newPassportTextController.PassportID = vNewPassportID;
 					newPassportTextController.Angle = vOldPassportTextController.Angle;

@@ -427,4 +427,21 @@ namespace Client
             }
         }
     }
+    #region "Class for BindingList"
+    public class PassportTextData
+    {
+        public int TextID { get; set; }
+        public string Text { get; set; }
+        public string FontName { get; set; }
+        public double FontSize { get; set; }
+        public bool FontBold { get; set; }
+        public bool FontItalic { get; set; }
+        public string Color { get; set; }
+        public double Left { get; set; }
+        public double Top { get; set; }
+        public int Direction { get; set; }
+        public double Angle { get; set; }
+        public string DirectionText { get; set; }
+    }
+    #endregion
 }

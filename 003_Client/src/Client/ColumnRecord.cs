@@ -1,0 +1,116 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Media.Imaging;
+
+namespace Client
+{
+    /// <summary>
+    /// A stored record whose table has one column per public property, of the same name
+    /// (AppSettings, FieldLayout). Pictures are stored as PNG bytes. Reading goes through one open
+    /// reader held by this object.
+    /// </summary>
+    internal abstract class ColumnRecord : IDisposable
+    {
+        private readonly string table;
+        private readonly string key;
+        private SQLiteDataReader dbReader;
+
+        /// <summary>
+        /// key is the column that picks one record, or null for a table that holds one record.
+        /// </summary>
+        protected ColumnRecord(string table, string key)
+        {
+            this.table = table;
+            this.key = key;
+        }
+
+        public bool NewRecord { get; set; }
+
+        private PropertyInfo[] Columns()
+        {
+            return GetType().GetProperties().Where(p => p.Name != "NewRecord").ToArray();
+        }
+
+        private static byte[] GetEncodedImageBytes(BitmapImage image)
+        {
+            PngBitmapEncoder encoder = new PngBitmapEncoder();
+            MemoryStream memoryStream = new MemoryStream();
+            encoder.Frames.Add(BitmapFrame.Create(image));
+            encoder.Save(memoryStream);
+            return memoryStream.ToArray();
+        }
+
+        /// <summary>
+        /// The stream is not disposed here, because the bitmap reads its data from it.
+        /// </summary>
+        private static BitmapImage GetBitmapImageFromBytes(byte[] image)
+        {
+            BitmapImage bitmap = new BitmapImage();
+            bitmap.BeginInit();
+            bitmap.StreamSource = new MemoryStream(image);
+            bitmap.EndInit();
+            return bitmap;
+        }
+
+        /// <summary>
+        /// Replaces the held reader. Read the result with Read, then call Close.
+        /// </summary>
+        protected void OpenReader(int id)
+        {
+            SQLiteCommand cmd = new SQLiteCommand("SELECT * FROM " + table + (key == null ? "" : " WHERE " + key + " = @id"), App.ConnectionProject);
+            cmd.Parameters.AddWithValue("@id", id);
+            dbReader = cmd.ExecuteReader();
+        }
+
+        /// <summary>
+        /// Fills the properties from the next row. Returns false once the rows run out. A NULL
+        /// column leaves its property as it was.
+        /// </summary>
+        public bool Read()
+        {
+            if (!dbReader.Read()) return false;
+            foreach (PropertyInfo p in Columns())
+            {
+                object value = dbReader[p.Name];
+                if (value == DBNull.Value) continue;
+                p.SetValue(this, p.PropertyType == typeof(BitmapImage) ? GetBitmapImageFromBytes((byte[])value) : Convert.ChangeType(value, p.PropertyType));
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Calling it again, or before any reader was opened, does nothing.
+        /// </summary>
+        public void Close()
+        {
+            if (dbReader != null && !dbReader.IsClosed) dbReader.Close();
+        }
+
+        public void Dispose()
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// Inserts the record when NewRecord is true; otherwise updates the stored one.
+        /// </summary>
+        protected void SaveRecord()
+        {
+            PropertyInfo[] columns = Columns();
+            SQLiteCommand cmd = new SQLiteCommand(App.ConnectionProject);
+            cmd.CommandText = NewRecord
+                ? "INSERT INTO " + table + " (" + string.Join(", ", columns.Select(p => p.Name)) + ") VALUES (" + string.Join(", ", columns.Select(p => "@" + p.Name)) + ")"
+                : "UPDATE " + table + " SET " + string.Join(", ", columns.Select(p => p.Name + " = @" + p.Name)) + (key == null ? "" : " WHERE " + key + " = @" + key);
+            foreach (PropertyInfo p in columns)
+            {
+                object value = p.GetValue(this);
+                if (value is BitmapImage) value = GetEncodedImageBytes((BitmapImage)value);
+                cmd.Parameters.AddWithValue("@" + p.Name, value ?? DBNull.Value);
+            }
+            cmd.ExecuteNonQuery();
+        }
+    }
+}
