@@ -58,7 +58,7 @@ namespace ButtonStorage
             encoder.Frames.Add(BitmapFrame.Create(image));
             encoder.Save(memoryStream);
 
-            return memoryStream.GetBuffer();
+            return memoryStream.ToArray();
         }
 
         private BitmapImage GetBitmapImageFromBytes(byte[] image)

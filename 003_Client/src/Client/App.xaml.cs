@@ -430,10 +430,8 @@ namespace Client
                     {
                         txtText.SetFontStyle(FontStyles.Italic);
                     }
-                    // The rotation pivots on the text origin without PassportOffsetX/Y, while the
-                    // text itself is drawn with the offsets added. With non-zero offsets the pivot
-                    // and the text origin differ by the offset.
-                    RotateTransform rotate = new RotateTransform(listTextData[i].Angle, (listTextData[i].Left / MMperPixel), (listTextData[i].Top / MMperPixel));
+                    // The rotation pivots on the text origin, offsets included.
+                    RotateTransform rotate = new RotateTransform(listTextData[i].Angle, ((listTextData[i].Left + PassportOffsetX) / MMperPixel), ((listTextData[i].Top + PassportOffsetY) / MMperPixel));
                     dc.PushTransform(rotate);
                     dc.DrawText(txtText, new Point(((listTextData[i].Left + PassportOffsetX) / MMperPixel), ((listTextData[i].Top + PassportOffsetY) / MMperPixel)));
                     dc.Pop();

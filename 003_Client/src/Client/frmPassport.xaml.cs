@@ -266,7 +266,7 @@ namespace Client
 			vSetupTab.AllowHide = false;
 			vSetupTab.AllowContextMenu = false;
 			vSetupTab.AllowClose = false;
-			vSetupTab.CaptionImage = new BitmapImage(new Uri(@"Images/S_DocCmd.png"));
+			vSetupTab.CaptionImage = new BitmapImage(new Uri(@"Images/S_DocCmd.png", UriKind.Relative));
 
 			DevExpress.Xpf.Docking.DocumentPanel vTextTab = new DevExpress.Xpf.Docking.DocumentPanel();
 			dgMain.Items.Add(vTextTab);
@@ -278,7 +278,7 @@ namespace Client
 			vTextTab.AllowHide = false;
 			vTextTab.AllowContextMenu = false;
 			vTextTab.AllowClose = false;
-			vTextTab.CaptionImage = new BitmapImage(new Uri(@"Images/S_DocText.png"));
+			vTextTab.CaptionImage = new BitmapImage(new Uri(@"Images/S_DocText.png", UriKind.Relative));
 
 			DevExpress.Xpf.Docking.DocumentPanel vPictureTab = new DevExpress.Xpf.Docking.DocumentPanel();
 			dgMain.Items.Add(vPictureTab);
@@ -290,7 +290,7 @@ namespace Client
 			vPictureTab.AllowHide = false;
 			vPictureTab.AllowContextMenu = false;
 			vPictureTab.AllowClose = false;
-			vPictureTab.CaptionImage = new BitmapImage(new Uri(@"Images/S_DocPicture.png"));
+			vPictureTab.CaptionImage = new BitmapImage(new Uri(@"Images/S_DocPicture.png", UriKind.Relative));
 
 			// Add User Control 
 			ucPassport SetupUC = new ucPassport();

@@ -401,10 +401,8 @@ namespace Client
                         formattedText.SetFontWeight(FontWeights.Bold);
                     if (gPassportText[i].FontItalic)
                         formattedText.SetFontStyle(FontStyles.Italic);
-                    // The rotation pivots on the item's own position, without the offset. When the
-                    // offset is not zero, the text is drawn away from its pivot, so a rotated item
-                    // is shifted as well as turned.
-                    RotateTransform rotate = new RotateTransform(gPassportText[i].Angle, gPassportText[i].Left / App.MMperPixel, gPassportText[i].Top / App.MMperPixel);
+                    // The rotation pivots on the text origin, offset included.
+                    RotateTransform rotate = new RotateTransform(gPassportText[i].Angle, (gPassportText[i].Left + dblOffsetX) / App.MMperPixel, (gPassportText[i].Top + dblOffsetY) / App.MMperPixel);
                     // Each push is matched by the Pop after DrawText, so one item's rotation never
                     // carries into the next.
                     context.PushTransform(rotate);

@@ -35,7 +35,7 @@ namespace PictureStorage
             BitmapEncoder encoder = new PngBitmapEncoder();
             encoder.Frames.Add(BitmapFrame.Create(Image));
             encoder.Save(memStream);
-            return memStream.GetBuffer();
+            return memStream.ToArray();
         }
 
         /// <summary>
@@ -124,17 +124,17 @@ namespace PictureStorage
         /// </summary>
         public void OpenRecordReader(int id)
         {
-            // LIMIT 1 means ReadNext yields at most one record per open.
-            string getquery = "SELECT * FROM Picture WHERE PictureID = @PictureID ORDER BY PictureID ASC LIMIT 1";
+            // id is the passport's id: ReadNext yields its pictures in PictureID order.
+            string getquery = "SELECT * FROM Picture WHERE PassportID = @PassportID ORDER BY PictureID ASC";
             SQLiteCommand execReader = new SQLiteCommand(Client.App.ConnectionProject);
             execReader.CommandText = getquery;
-            execReader.Parameters.AddWithValue("@PictureID", id);
+            execReader.Parameters.AddWithValue("@PassportID", id);
             reader = execReader.ExecuteReader();
         }
 
         /// <summary>
         /// This needs OpenRecordReader to have run first, because reader is null until then. It
-        /// returns false when no picture has the given ID, and the fields keep their previous
+        /// returns false when the passport has no more pictures, and the fields keep their previous
         /// values.
         /// </summary>
         public bool ReadNext()
@@ -181,11 +181,12 @@ namespace PictureStorage
         //Удалить запись в таблице Picture
         public int DeleteById(int id)
         {
-            string deletequery = "DELETE FROM Picture WHERE PictureID = @PictureID";
+            string deletequery = "DELETE FROM Picture WHERE PassportID = @PassportID";
             SQLiteCommand execReader = new SQLiteCommand(Client.App.ConnectionProject);
             execReader.CommandText = deletequery;
-            execReader.Parameters.AddWithValue("@PictureID", id);
-            // This returns the number of rows removed, so 0 means no picture had that ID.
+            execReader.Parameters.AddWithValue("@PassportID", id);
+            // id is the passport's id. This returns the number of rows removed, so 0 means that
+            // passport had no picture.
             return execReader.ExecuteNonQuery();
         }
 

@@ -97,8 +97,8 @@ namespace ScreenCapture
                 // Cleanup runs even when capture fails; the bitmap source has already copied the
                 // pixels, so deleting the GDI bitmap here does not affect the result.
                 GdiNative.DeleteObject(zero);
-                WindowNative.ReleaseDC(IntPtr.Zero, intPtr);
-                WindowNative.ReleaseDC(IntPtr.Zero, intPtr2);
+                WindowNative.ReleaseDC(WindowNative.GetDesktopWindow(), intPtr);
+                GdiNative.DeleteDC(intPtr2);
             }
             return result;
         }
