@@ -243,6 +243,12 @@ namespace DevExpress.Xpf.Editors
             get { return box.Items; }
         }
 
+        public System.Collections.IEnumerable ItemsSource
+        {
+            get { return box.ItemsSource; }
+            set { box.ItemsSource = value; }
+        }
+
         public int SelectedIndex
         {
             get { return box.SelectedIndex; }

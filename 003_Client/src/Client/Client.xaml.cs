@@ -51,6 +51,7 @@ namespace Client
         private BitmapImage maskIcon = null;
         private BitmapImage queryButtonPicture = null;
         private string resourcesDirectory;
+        private string videoFile;
         private bool isInitialized = false;
         /// <summary>
         /// Field initializers run on the thread that constructs the window, so these timers tick on
@@ -59,6 +60,7 @@ namespace Client
         private DispatcherTimer dtWebcam = new DispatcherTimer();
         private DispatcherTimer clockTimer = new DispatcherTimer();
         private DispatcherTimer dtBackVideo = new DispatcherTimer();
+        private DispatcherTimer timer;
         #endregion
     }
 }

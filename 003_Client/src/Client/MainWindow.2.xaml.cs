@@ -22,7 +22,7 @@ namespace Client
             if (captureButton.ReadNextRecord())
             {
                 this.chkCaptureButton.IsChecked = captureButton.Visible;
-                this.d3JTNealEe = captureButton.Picture;
+                this.saveIcon = captureButton.Picture;
 
                 // A null picture clears the preview but leaves its previous Width and Height in
                 // place.

@@ -33,18 +33,18 @@ namespace Client
             // No is the default, so an unmodified project lets the caller go ahead without showing
             // a prompt.
             MessageBoxResult ret = MessageBoxResult.No;
-            if (projectModified)
+            if (isCapturing)
             {
                 ret = MessageBox.Show(Properties.Resources.SaveProjectQuestion, App.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
                 if (ret == MessageBoxResult.Yes)
                 {
                     // The click handler is called directly here, with a null sender and null event
                     // arguments, rather than raised as an event.
-                    SaveProject_Click(null, null);
+                    OnSaveProjectClick(null, null);
                     // If the flag is still set after the save, the save did not complete.
                     // Reporting Cancel stops the caller from going on as if the changes were
                     // stored.
-                    if (projectModified)
+                    if (isCapturing)
                     {
                         ret = MessageBoxResult.Cancel;
                     }
@@ -57,7 +57,7 @@ namespace Client
                     // Clearing the flag means a second call does not ask again for the same
                     // discarded changes. Cancel leaves the flag set, so the next check prompts
                     // again.
-                    projectModified = false;
+                    isCapturing = false;
                 }
             }
             return ret;
@@ -106,7 +106,7 @@ namespace Client
             // saved before.
             settingData.Password = "";
             settingData.SaveFolder = "";
-            settingData.BackPicture = backPictureFile;
+            settingData.BackPicture = captureIcon;
             // Color.ToString gives the "#AARRGGBB" hex form, for example "#FF336699" for an opaque
             // color. The loading side has to parse that same form back.
             settingData.BackColor = BackColor.Color.ToString();
@@ -147,9 +147,9 @@ namespace Client
             settingData.PhotoRotationEnabled = false;
             settingData.PhotoRotationMaxAngle = 0;
             settingData.PhotoMaskEnabled = chkPhotoMaskEnabled.IsChecked.Value;
-            settingData.PhotoMaskPicture = photoMaskPictureFile;
+            settingData.PhotoMaskPicture = writeColorIcon;
             settingData.FrameEnabled = chkFrameEnabled.IsChecked.Value;
-            settingData.FramePicture = framePictureFile;
+            settingData.FramePicture = recaptureIcon;
             settingData.FrameOpacity = (Double)sptFrameOpacity.Value;
             settingData.TimeEnabled = chkTimeEnabled.IsChecked.Value;
             settingData.TimeFormat = cmbTimeFormat.Text;
@@ -175,7 +175,7 @@ namespace Client
             settingData.VideoAngle = (Double)sptVideoAngle.Value;
             settingData.VideoOpacity = (Double)sptVideoOpacity.Value;
             settingData.VideoMaskEnabled = chkVideoMaskEnabled.IsChecked.Value;
-            settingData.VideoMaskPicture = videoMaskPictureFile;
+            settingData.VideoMaskPicture = rewriteIcon;
             settingData.WriteEnabled = chkWriteEnabled.IsChecked.Value;
             settingData.WriteWidth = (Int32)sptWriteWidth.Value;
             settingData.WriteHeight = (Int32)sptWriteHeight.Value;
@@ -210,6 +210,22 @@ namespace Client
             settingData = null;
         }
 
+        /// <summary>
+        /// The photo and window dimensions are columns of the settings record, so SaveAppSettings
+        /// has stored them already.
+        /// </summary>
+        void DoSaveUserPhotoDimension()
+        {
+        }
+
+        /// <summary>
+        /// Stores the user settings when the window closes.
+        /// </summary>
+        void saveMRUConfig()
+        {
+            Properties.Settings.Default.Save();
+        }
+
         #endregion
 
         #region Button
@@ -228,7 +244,7 @@ namespace Client
             ButtonRecord captureButtonData = new ButtonRecord();
             captureButtonData.NewRecord = true;
             captureButtonData.ButtonID = App.CaptureButtonID;
-            captureButtonData.Picture = captureButtonPicture;
+            captureButtonData.Picture = saveIcon;
             captureButtonData.Visible = chkCaptureButton.IsChecked.Value;
             captureButtonData.Left = (Int32)sptCaptureButtonLeft.Value;
             captureButtonData.Top = (Int32)sptCaptureButtonTop.Value;
@@ -242,7 +258,7 @@ namespace Client
             ButtonRecord recaptureButtonData = new ButtonRecord();
             recaptureButtonData.NewRecord = true;
             recaptureButtonData.ButtonID = App.RecaptureButtonID;
-            recaptureButtonData.Picture = recaptureButtonPicture;
+            recaptureButtonData.Picture = queryIcon;
             recaptureButtonData.Visible = chkRecaptureButton.IsChecked.Value;
             recaptureButtonData.Left = (Int32)sptRecaptureButtonLeft.Value;
             recaptureButtonData.Top = (Int32)sptRecaptureButtonTop.Value;
@@ -253,7 +269,7 @@ namespace Client
             ButtonRecord writeColorButtonData = new ButtonRecord();
             writeColorButtonData.NewRecord = true;
             writeColorButtonData.ButtonID = App.WriteColorButtonID;
-            writeColorButtonData.Picture = writeColorButtonPicture;
+            writeColorButtonData.Picture = backIcon;
             writeColorButtonData.Visible = chkWriteColorButton.IsChecked.Value;
             writeColorButtonData.Left = (Int32)sptWriteColorButtonLeft.Value;
             writeColorButtonData.Top = (Int32)sptWriteColorButtonTop.Value;
@@ -264,7 +280,7 @@ namespace Client
             ButtonRecord rewriteButtonData = new ButtonRecord();
             rewriteButtonData.NewRecord = true;
             rewriteButtonData.ButtonID = App.RewriteButtonID;
-            rewriteButtonData.Picture = rewriteButtonPicture;
+            rewriteButtonData.Picture = frameIcon;
             rewriteButtonData.Visible = chkRewriteButton.IsChecked.Value;
             rewriteButtonData.Left = (Int32)sptRewriteButtonLeft.Value;
             rewriteButtonData.Top = (Int32)sptRewriteButtonTop.Value;
@@ -275,7 +291,7 @@ namespace Client
             ButtonRecord saveButtonData = new ButtonRecord();
             saveButtonData.NewRecord = true;
             saveButtonData.ButtonID = App.SaveButtonID;
-            saveButtonData.Picture = saveButtonPicture;
+            saveButtonData.Picture = maskIcon;
             saveButtonData.Visible = chkSaveButton.IsChecked.Value;
             saveButtonData.Left = (Int32)sptSaveButtonLeft.Value;
             saveButtonData.Top = (Int32)sptSaveButtonTop.Value;

@@ -180,10 +180,10 @@ namespace Client
 
             // The button is sized to the file's pixel dimensions, not its DPI-adjusted size. A
             // 200×80-pixel file gets Width 200 and Height 80 whatever DPI the file records.
-            this.captureButtonImage = new BitmapImage(new Uri(ofd.FileName));
-            this.imgCaptureButton.Source = this.captureButtonImage;
-            this.imgCaptureButton.Width = this.captureButtonImage.PixelWidth;
-            this.imgCaptureButton.Height = this.captureButtonImage.PixelHeight;
+            this.saveIcon = new BitmapImage(new Uri(ofd.FileName));
+            this.imgCaptureButton.Source = this.saveIcon;
+            this.imgCaptureButton.Width = this.saveIcon.PixelWidth;
+            this.imgCaptureButton.Height = this.saveIcon.PixelHeight;
 
             // 设置
             this.isCapturing = true;
@@ -193,7 +193,7 @@ namespace Client
         // 清空
         private void ClearCaptureButtonImage(object sender, RoutedEventArgs e)
         {
-            this.captureButtonImage = null;
+            this.saveIcon = null;
             // Only the image is removed; Width and Height keep the previous file's size.
             this.imgCaptureButton.Source = null;
 
@@ -729,19 +729,19 @@ namespace Client
                 // Only the fields are cleared here; of the image controls, only imgPassportPhoto
                 // has its Source removed below.
                 this.captureIcon = null;
-                this.backgroundSource = null;
+                this.recaptureIcon = null;
 
                 this.writeColorIcon = null;
 
                 this.rewriteIcon = null;
-                this.captureButtonImage = null;
+                this.saveIcon = null;
                 this.queryButtonPicture = null;
                 this.queryIcon = null;
                 this.frameIcon = null;
                 this.maskIcon = null;
                 this.backIcon = null;
 
-                this.passportPhotoFile = "";
+                this.videoFile = "";
                 this.imgPassportPhoto.Source = null;
                 this.imgPassportPhoto.Visibility = Visibility.Hidden;
 
@@ -755,8 +755,8 @@ namespace Client
                 }
 
                 // The timer is only stopped, so it can be started again later.
-                if (this.captureTimer != null)
-                    this.captureTimer.Stop();
+                if (this.clockTimer != null)
+                    this.clockTimer.Stop();
         }
 
 

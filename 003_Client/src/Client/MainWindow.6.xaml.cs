@@ -62,7 +62,7 @@ namespace Client
             frameIcon = null;
             maskIcon = null;
             backIcon = null;
-            videoPath = "";
+            videoFile = "";
             // The timer may not exist yet on a reset that runs before the clock was first created,
             // hence the null check. It is only stopped here, not released.
             if (clockTimer != null)

@@ -27,256 +27,6 @@ namespace Client
     /// </summary>
     public partial class MainWindow : Window
     {
-        internal BarManager barManager;
-        internal BarButtonItem bFileNew, bFileOpen, bFileSave, bFileStart, bFileSamples, bFileExit;
-        internal BarCheckItem bPassportTemplate, bPassportPrint;
-        internal BarButtonItem bToolsOptions, bHelpContents, bHelpPurchase, bHelpWeb, bHelpAbout;
-        internal BarButtonItem ContextMenuButtonItemCut, ContextMenuButtonItemCopy, ContextMenuButtonItemPaste;
-        internal BarStaticItem bStatusPromptIcon, bStatusGeneral;
-        internal BarEditItem bScaleSlider;
-        internal BarStaticItem bZoomPercent, bSiteLink;
-        internal BarSubItem bsFile, bsPassport, bsTools, bsHelp;
-        internal Bar MainMenu, toolBar, barStatus;
-
-        internal DevExpress.Xpf.Docking.DockLayoutManager dockLayoutManager;
-        internal DevExpress.Xpf.Docking.LayoutPanel panPreview;
-        internal ScrollViewer svwImage;
-        internal Canvas cvBack;
-        internal System.Windows.Controls.Image imgBack;
-        internal MediaElement videoPlayer;
-        internal CapPlayer webcam;
-        internal System.Windows.Controls.Image imgPhotoFrame, imgPassportPhoto;
-        internal TextBlock lblTime;
-
-        internal TextBlock tbHeader1, tbHeader2, tbHeader3, tbHeader4, tbHeader5, tbHeader6, tbHeader7, tbHeader8, tbHeader9, tbHeader10;
-        internal TextEdit txtField1, txtField2, txtField3, txtField4, txtField5, txtField6, txtField7, txtField8, txtField9, txtField10;
-
-        internal System.Windows.Controls.Image imgCaptureButton, imgRecaptureButton, imgWriteColorButton, imgRewriteButton, imgSaveButton, imgQueryButton;
-        internal ScaleTransform imageScale;
-
-        internal DevExpress.Xpf.Docking.LayoutGroup groupProperity;
-        internal DevExpress.Xpf.Docking.TabbedGroup tabGroup;
-
-        internal DevExpress.Xpf.Docking.LayoutPanel panelWebcam;
-        internal CheckEdit chkWebcamEnabled, chkPassportPhotoEnabled;
-        internal ComboBoxEdit cmbCamera, cmbResolution;
-        internal SpinEdit sptWebcamLeft, sptWebcamTop, sptWebcamWidth, sptWebcamHeight, sptWebcamAngle, sptWebcamOpacity;
-        internal System.Windows.Controls.Button cmdApplyWebcam;
-        internal CheckEdit chkFrameEnabled;
-        internal System.Windows.Controls.Button cmdFramePicture, cmdDeleteFramePicture;
-        internal SpinEdit sptFrameOpacity;
-        internal System.Windows.Controls.Button cmdApplyFrame;
-        internal CheckEdit chkPhotoMaskEnabled;
-        internal System.Windows.Controls.Button cmdPhotoMaskPicture, cmdDeletePhotoMaskPicture;
-
-        internal DevExpress.Xpf.Docking.LayoutPanel pannelWrite;
-        internal CheckEdit chkWriteEnabled;
-        internal ComboBoxEdit cmbStylusTip;
-        internal SpinEdit sptWriteWidth, sptWriteHeight;
-        internal PopupColorEdit WriteColor1, WriteColor2, WriteColor3, WriteColor4, WriteColor5, WriteColor6, WriteColor7, WriteColor8;
-        internal ComboBoxEdit cmbDefaultWriteColorIndex;
-
-        internal DevExpress.Xpf.Docking.LayoutPanel panelBack;
-        internal CheckEdit chkFullScreen;
-        internal SpinEdit sptWindowLeft, sptWindowTop, sptWindowWidth, sptWindowHeight;
-        internal System.Windows.Controls.Button cmdApplyCanvasSize;
-        internal PopupColorEdit BackColor;
-        internal System.Windows.Controls.Button cmdBackPicture, cmdDeleteBackPicture;
-        internal CheckEdit chkVideoEnabled;
-        internal System.Windows.Controls.Button cmdBackVideo, cmdDeleteBackVideo;
-        internal SpinEdit sptVideoLeft, sptVideoTop, sptVideoWidth, sptVideoHeight, sptVideoAngle, sptVideoOpacity;
-        internal System.Windows.Controls.Button cmdApplyVideoSize;
-        internal CheckEdit chkVideoMaskEnabled;
-        internal System.Windows.Controls.Button cmdVideoMaskPicture, cmdDeleteVideoMaskPicture;
-
-        internal DevExpress.Xpf.Docking.LayoutPanel panelButton;
-        internal CheckEdit chkCaptureButton;
-        internal ComboBoxEdit cmbAnimationCaptureButton;
-        internal System.Windows.Controls.Button cmdCaptureButtonPicture, cmdDeleteCaptureButtonPicture;
-        internal SpinEdit sptCaptureButtonLeft, sptCaptureButtonTop, sptCaptureButtonOpacity;
-        internal System.Windows.Controls.Button cmdApplyCaptureButton;
-        internal CheckEdit chkRecaptureButton;
-        internal ComboBoxEdit cmbAnimationRecaptureButton;
-        internal System.Windows.Controls.Button cmdRecaptureButtonPicture, cmdDeleteRecaptureButtonPicture;
-        internal SpinEdit sptRecaptureButtonLeft, sptRecaptureButtonTop, sptRecaptureButtonOpacity;
-        internal System.Windows.Controls.Button cmdApplyRecaptureButton;
-        internal CheckEdit chkWriteColorButton;
-        internal ComboBoxEdit cmbAnimationWriteColorButton;
-        internal System.Windows.Controls.Button cmdWriteColorButtonPicture, cmdDeleteWriteColorButtonPicture;
-        internal SpinEdit sptWriteColorButtonLeft, sptWriteColorButtonTop, sptWriteColorButtonOpacity;
-        internal System.Windows.Controls.Button cmdApplyWriteColorButton;
-        internal CheckEdit chkRewriteButton;
-        internal ComboBoxEdit cmbAnimationRewriteButton;
-        internal System.Windows.Controls.Button cmdRewriteButtonPicture, cmdDeleteRewriteButtonPicture;
-        internal SpinEdit sptRewriteButtonLeft, sptRewriteButtonTop, sptRewriteButtonOpacity;
-        internal System.Windows.Controls.Button cmdApplyRewriteButton;
-        internal CheckEdit chkSaveButton;
-        internal ComboBoxEdit cmbAnimationSaveButton;
-        internal System.Windows.Controls.Button cmdSaveButtonPicture, cmdDeleteSaveButtonPicture;
-        internal SpinEdit sptSaveButtonLeft, sptSaveButtonTop, sptSaveButtonOpacity;
-        internal System.Windows.Controls.Button cmdApplySaveButton;
-        internal CheckEdit chkQueryButton;
-        internal ComboBoxEdit cmbAnimationQueryButton;
-        internal System.Windows.Controls.Button cmdQueryButtonPicture, cmdDeleteQueryButtonPicture;
-        internal SpinEdit sptQueryButtonLeft, sptQueryButtonTop, sptQueryButtonOpacity;
-        internal System.Windows.Controls.Button cmdApplyQueryButton;
-
-        internal DevExpress.Xpf.Docking.LayoutPanel panelField;
-
-        internal CheckEdit chkField1, chkFieldNotNull1;
-        internal SpinEdit sptFieldLeft1, sptFieldTop1, sptFieldWidth1, sptFieldHeight1, sptFieldBorderThickness1, sptFieldCornerRadius1, sptFieldOpacity1;
-        internal PopupColorEdit FieldBorderColor1, FieldForeColor1;
-        internal FontEdit cmbFieldFontName1;
-        internal ComboBoxEdit cmbFieldFontSize1;
-        internal CheckEdit chkFieldFontBold1, chkFieldFontItalic1, chkHeader1;
-        internal TextEdit txtHeader1;
-        internal SpinEdit sptHeaderLeft1, sptHeaderTop1;
-        internal PopupColorEdit HeaderColor1;
-        internal FontEdit cmbHeaderFontName1;
-        internal ComboBoxEdit cmbHeaderFontSize1;
-        internal CheckEdit chkHeaderFontBold1, chkHeaderFontItalic1;
-        internal System.Windows.Controls.Button cmdApplyField1;
-
-        internal CheckEdit chkField2, chkFieldNotNull2;
-        internal SpinEdit sptFieldLeft2, sptFieldTop2, sptFieldWidth2, sptFieldHeight2, sptFieldBorderThickness2, sptFieldCornerRadius2, sptFieldOpacity2;
-        internal PopupColorEdit FieldBorderColor2, FieldForeColor2;
-        internal FontEdit cmbFieldFontName2;
-        internal ComboBoxEdit cmbFieldFontSize2;
-        internal CheckEdit chkFieldFontBold2, chkFieldFontItalic2, chkHeader2;
-        internal TextEdit txtHeader2;
-        internal SpinEdit sptHeaderLeft2, sptHeaderTop2;
-        internal PopupColorEdit HeaderColor2;
-        internal FontEdit cmbHeaderFontName2;
-        internal ComboBoxEdit cmbHeaderFontSize2;
-        internal CheckEdit chkHeaderFontBold2, chkHeaderFontItalic2;
-        internal System.Windows.Controls.Button cmdApplyField2;
-
-        internal CheckEdit chkField3, chkFieldNotNull3;
-        internal SpinEdit sptFieldLeft3, sptFieldTop3, sptFieldWidth3, sptFieldHeight3, sptFieldBorderThickness3, sptFieldCornerRadius3, sptFieldOpacity3;
-        internal PopupColorEdit FieldBorderColor3, FieldForeColor3;
-        internal FontEdit cmbFieldFontName3;
-        internal ComboBoxEdit cmbFieldFontSize3;
-        internal CheckEdit chkFieldFontBold3, chkFieldFontItalic3, chkHeader3;
-        internal TextEdit txtHeader3;
-        internal SpinEdit sptHeaderLeft3, sptHeaderTop3;
-        internal PopupColorEdit HeaderColor3;
-        internal FontEdit cmbHeaderFontName3;
-        internal ComboBoxEdit cmbHeaderFontSize3;
-        internal CheckEdit chkHeaderFontBold3, chkHeaderFontItalic3;
-        internal System.Windows.Controls.Button cmdApplyField3;
-
-        internal CheckEdit chkField4, chkFieldNotNull4;
-        internal SpinEdit sptFieldLeft4, sptFieldTop4, sptFieldWidth4, sptFieldHeight4, sptFieldBorderThickness4, sptFieldCornerRadius4, sptFieldOpacity4;
-        internal PopupColorEdit FieldBorderColor4, FieldForeColor4;
-        internal FontEdit cmbFieldFontName4;
-        internal ComboBoxEdit cmbFieldFontSize4;
-        internal CheckEdit chkFieldFontBold4, chkFieldFontItalic4, chkHeader4;
-        internal TextEdit txtHeader4;
-        internal SpinEdit sptHeaderLeft4, sptHeaderTop4;
-        internal PopupColorEdit HeaderColor4;
-        internal FontEdit cmbHeaderFontName4;
-        internal ComboBoxEdit cmbHeaderFontSize4;
-        internal CheckEdit chkHeaderFontBold4, chkHeaderFontItalic4;
-        internal System.Windows.Controls.Button cmdApplyField4;
-
-        internal CheckEdit chkField5, chkFieldNotNull5;
-        internal SpinEdit sptFieldLeft5, sptFieldTop5, sptFieldWidth5, sptFieldHeight5, sptFieldBorderThickness5, sptFieldCornerRadius5, sptFieldOpacity5;
-        internal PopupColorEdit FieldBorderColor5, FieldForeColor5;
-        internal FontEdit cmbFieldFontName5;
-        internal ComboBoxEdit cmbFieldFontSize5;
-        internal CheckEdit chkFieldFontBold5, chkFieldFontItalic5, chkHeader5;
-        internal TextEdit txtHeader5;
-        internal SpinEdit sptHeaderLeft5, sptHeaderTop5;
-        internal PopupColorEdit HeaderColor5;
-        internal FontEdit cmbHeaderFontName5;
-        internal ComboBoxEdit cmbHeaderFontSize5;
-        internal CheckEdit chkHeaderFontBold5, chkHeaderFontItalic5;
-        internal System.Windows.Controls.Button cmdApplyField5;
-
-        internal CheckEdit chkField6, chkFieldNotNull6;
-        internal SpinEdit sptFieldLeft6, sptFieldTop6, sptFieldWidth6, sptFieldHeight6, sptFieldBorderThickness6, sptFieldCornerRadius6, sptFieldOpacity6;
-        internal PopupColorEdit FieldBorderColor6, FieldForeColor6;
-        internal FontEdit cmbFieldFontName6;
-        internal ComboBoxEdit cmbFieldFontSize6;
-        internal CheckEdit chkFieldFontBold6, chkFieldFontItalic6, chkHeader6;
-        internal TextEdit txtHeader6;
-        internal SpinEdit sptHeaderLeft6, sptHeaderTop6;
-        internal PopupColorEdit HeaderColor6;
-        internal FontEdit cmbHeaderFontName6;
-        internal ComboBoxEdit cmbHeaderFontSize6;
-        internal CheckEdit chkHeaderFontBold6, chkHeaderFontItalic6;
-        internal System.Windows.Controls.Button cmdApplyField6;
-
-        internal CheckEdit chkField7, chkFieldNotNull7;
-        internal SpinEdit sptFieldLeft7, sptFieldTop7, sptFieldWidth7, sptFieldHeight7, sptFieldBorderThickness7, sptFieldCornerRadius7, sptFieldOpacity7;
-        internal PopupColorEdit FieldBorderColor7, FieldForeColor7;
-        internal FontEdit cmbFieldFontName7;
-        internal ComboBoxEdit cmbFieldFontSize7;
-        internal CheckEdit chkFieldFontBold7, chkFieldFontItalic7, chkHeader7;
-        internal TextEdit txtHeader7;
-        internal SpinEdit sptHeaderLeft7, sptHeaderTop7;
-        internal PopupColorEdit HeaderColor7;
-        internal FontEdit cmbHeaderFontName7;
-        internal ComboBoxEdit cmbHeaderFontSize7;
-        internal CheckEdit chkHeaderFontBold7, chkHeaderFontItalic7;
-        internal System.Windows.Controls.Button cmdApplyField7;
-
-        internal CheckEdit chkField8, chkFieldNotNull8;
-        internal SpinEdit sptFieldLeft8, sptFieldTop8, sptFieldWidth8, sptFieldHeight8, sptFieldBorderThickness8, sptFieldCornerRadius8, sptFieldOpacity8;
-        internal PopupColorEdit FieldBorderColor8, FieldForeColor8;
-        internal FontEdit cmbFieldFontName8;
-        internal ComboBoxEdit cmbFieldFontSize8;
-        internal CheckEdit chkFieldFontBold8, chkFieldFontItalic8, chkHeader8;
-        internal TextEdit txtHeader8;
-        internal SpinEdit sptHeaderLeft8, sptHeaderTop8;
-        internal PopupColorEdit HeaderColor8;
-        internal FontEdit cmbHeaderFontName8;
-        internal ComboBoxEdit cmbHeaderFontSize8;
-        internal CheckEdit chkHeaderFontBold8, chkHeaderFontItalic8;
-        internal System.Windows.Controls.Button cmdApplyField8;
-
-        internal CheckEdit chkField9, chkFieldNotNull9;
-        internal SpinEdit sptFieldLeft9, sptFieldTop9, sptFieldWidth9, sptFieldHeight9, sptFieldBorderThickness9, sptFieldCornerRadius9, sptFieldOpacity9;
-        internal PopupColorEdit FieldBorderColor9, FieldForeColor9;
-        internal FontEdit cmbFieldFontName9;
-        internal ComboBoxEdit cmbFieldFontSize9;
-        internal CheckEdit chkFieldFontBold9, chkFieldFontItalic9, chkHeader9;
-        internal TextEdit txtHeader9;
-        internal SpinEdit sptHeaderLeft9, sptHeaderTop9;
-        internal PopupColorEdit HeaderColor9;
-        internal FontEdit cmbHeaderFontName9;
-        internal ComboBoxEdit cmbHeaderFontSize9;
-        internal CheckEdit chkHeaderFontBold9, chkHeaderFontItalic9;
-        internal System.Windows.Controls.Button cmdApplyField9;
-
-        internal CheckEdit chkField10, chkFieldNotNull10;
-        internal SpinEdit sptFieldLeft10, sptFieldTop10, sptFieldWidth10, sptFieldHeight10, sptFieldBorderThickness10, sptFieldCornerRadius10, sptFieldOpacity10;
-        internal PopupColorEdit FieldBorderColor10, FieldForeColor10;
-        internal FontEdit cmbFieldFontName10;
-        internal ComboBoxEdit cmbFieldFontSize10;
-        internal CheckEdit chkFieldFontBold10, chkFieldFontItalic10, chkHeader10;
-        internal TextEdit txtHeader10;
-        internal SpinEdit sptHeaderLeft10, sptHeaderTop10;
-        internal PopupColorEdit HeaderColor10;
-        internal FontEdit cmbHeaderFontName10;
-        internal ComboBoxEdit cmbHeaderFontSize10;
-        internal CheckEdit chkHeaderFontBold10, chkHeaderFontItalic10;
-        internal System.Windows.Controls.Button cmdApplyField10;
-
-        internal DevExpress.Xpf.Docking.LayoutPanel panelOther;
-        internal CheckEdit chkTimeEnabled;
-        internal ComboBoxEdit cmbTimeFormat;
-        internal PopupColorEdit TimeColor;
-        internal FontEdit cmbTimeFontName;
-        internal ComboBoxEdit cmbTimeFontSize;
-        internal CheckEdit chkTimeFontBold, chkTimeFontItalic;
-        internal SpinEdit sptTimeLeft, sptTimeTop, sptTimeAngle;
-        internal System.Windows.Controls.Button cmdApplyTime;
-        internal SpinEdit sptJpegQualityPhoto, sptJpegQualityWindow;
-        internal CheckEdit chkPhotoFileRequired, chkWindowFileRequired, chkInkFileRequired;
-        internal RadioButton optQueryInput, optFreeInput;
-        internal CheckEdit chkSaveSuccessfullMessage;
-
         /// <summary>
         /// Looks up a named element from the window's name scope and casts it with "as", so both a
         /// missing name and an element of another type give null instead of throwing. Every field
@@ -378,24 +128,24 @@ namespace Client
             // later lookups return null.
             Loaded += OnWindowLoaded;
             Closing += OnWindowClosing;
-            Unloaded += OnWindowUnloaded;
+            Unloaded += OnWindowClosed;
 
             barManager = Find<BarManager>("barManager");
-            bFileNew = FindBarItem<BarButtonItem>("bFileNew", OnFileNewClick);
-            bFileOpen = FindBarItem<BarButtonItem>("bFileOpen", OnFileOpenClick);
-            bFileSave = FindBarItem<BarButtonItem>("bFileSave", OnFileSaveClick);
-            bFileStart = FindBarItem<BarButtonItem>("bFileStart", OnFileStartClick);
+            bFileNew = FindBarItem<BarButtonItem>("bFileNew", OnNewProjectClick);
+            bFileOpen = FindBarItem<BarButtonItem>("bFileOpen", OnOpenProjectClick);
+            bFileSave = FindBarItem<BarButtonItem>("bFileSave", OnSaveProjectClick);
+            bFileStart = FindBarItem<BarButtonItem>("bFileStart", OnStartCaptureClick);
             bFileSamples = FindBarItem<BarButtonItem>("bFileSamples", OnShowSamplesClick);
-            bFileExit = FindBarItem<BarButtonItem>("bFileExit", OnFileExitClick);
+            bFileExit = FindBarItem<BarButtonItem>("bFileExit", OnExitClick);
             bPassportTemplate = FindBarItem<BarCheckItem>("bPassportTemplate", OnPassportClick);
             // This check item is looked up without a click handler; only its state is read
             // elsewhere, if at all.
             bPassportPrint = Find<BarCheckItem>("bPassportPrint");
             bToolsOptions = FindBarItem<BarButtonItem>("bToolsOptions", OnOptionsClick);
-            bHelpContents = FindBarItem<BarButtonItem>("bHelpContents", OnHelpContentsClick);
-            bHelpPurchase = FindBarItem<BarButtonItem>("bHelpPurchase", OnHelpPurchaseClick);
-            bHelpWeb = FindBarItem<BarButtonItem>("bHelpWeb", OnHelpWebClick);
-            bHelpAbout = FindBarItem<BarButtonItem>("bHelpAbout", OnHelpAboutClick);
+            bHelpContents = FindBarItem<BarButtonItem>("bHelpContents", OnSupportClick);
+            bHelpPurchase = FindBarItem<BarButtonItem>("bHelpPurchase", OnOpenFolderClick);
+            bHelpWeb = FindBarItem<BarButtonItem>("bHelpWeb", OnVisitWebsiteClick);
+            bHelpAbout = FindBarItem<BarButtonItem>("bHelpAbout", OnAboutClick);
             ContextMenuButtonItemCut = Find<BarButtonItem>("ContextMenuButtonItemCut");
             ContextMenuButtonItemCopy = Find<BarButtonItem>("ContextMenuButtonItemCopy");
             ContextMenuButtonItemPaste = Find<BarButtonItem>("ContextMenuButtonItemPaste");
@@ -405,7 +155,7 @@ namespace Client
             bZoomPercent = Find<BarStaticItem>("bZoomPercent");
             // The status-bar link shares the handler of the web help menu item, so both open the
             // same target.
-            bSiteLink = FindBarItem<BarStaticItem>("bSiteLink", OnHelpWebClick);
+            bSiteLink = FindBarItem<BarStaticItem>("bSiteLink", OnVisitWebsiteClick);
             bsFile = Find<BarSubItem>("bsFile");
             bsPassport = Find<BarSubItem>("bsPassport");
             bsTools = Find<BarSubItem>("bsTools");
@@ -423,7 +173,7 @@ namespace Client
             // MediaEnded is attached only when the player exists; without it the video handler
             // never runs.
             if (videoPlayer != null)
-                videoPlayer.MediaEnded += OnVideoMediaEnded;
+                videoPlayer.MediaEnded += RewindVideo;
             webcam = Find<CapPlayer>("webcam");
             imgPhotoFrame = Find<System.Windows.Controls.Image>("imgPhotoFrame");
             imgPassportPhoto = Find<System.Windows.Controls.Image>("imgPassportPhoto");
@@ -466,7 +216,7 @@ namespace Client
             panelWebcam = Find<DevExpress.Xpf.Docking.LayoutPanel>("panelWebcam");
             chkWebcamEnabled = FindEdit<CheckEdit>("chkWebcamEnabled", OnWebcamEnabledChanged);
             chkPassportPhotoEnabled = FindEdit<CheckEdit>("chkPassportPhotoEnabled", OnPassportPhotoEnabledChanged);
-            cmbCamera = FindEdit<ComboBoxEdit>("cmbCamera", OnCameraChanged);
+            cmbCamera = FindEdit<ComboBoxEdit>("cmbCamera", OnCameraSelectionChanged);
             cmbResolution = FindEdit<ComboBoxEdit>("cmbResolution", OnResolutionChanged);
             sptWebcamLeft = FindSpin("sptWebcamLeft");
             sptWebcamTop = FindSpin("sptWebcamTop");
@@ -474,15 +224,15 @@ namespace Client
             sptWebcamHeight = FindSpin("sptWebcamHeight");
             sptWebcamAngle = FindSpin("sptWebcamAngle");
             sptWebcamOpacity = FindSpin("sptWebcamOpacity");
-            cmdApplyWebcam = FindButton("cmdApplyWebcam", OnApplyWebcamClick);
+            cmdApplyWebcam = FindButton("cmdApplyWebcam", ApplyWebcamLayout);
             chkFrameEnabled = FindEdit<CheckEdit>("chkFrameEnabled", OnFrameEnabledChanged);
-            cmdFramePicture = FindButton("cmdFramePicture", OnFramePictureClick);
-            cmdDeleteFramePicture = FindButton("cmdDeleteFramePicture", OnDeleteFramePictureClick);
+            cmdFramePicture = FindButton("cmdFramePicture", OnBrowseFrameImage);
+            cmdDeleteFramePicture = FindButton("cmdDeleteFramePicture", OnClearFrameImage);
             sptFrameOpacity = FindSpin("sptFrameOpacity");
-            cmdApplyFrame = FindButton("cmdApplyFrame", OnApplyFrameClick);
+            cmdApplyFrame = FindButton("cmdApplyFrame", OnFrameOpacityChanged);
             chkPhotoMaskEnabled = FindEdit<CheckEdit>("chkPhotoMaskEnabled", OnPhotoMaskEnabledChanged);
-            cmdPhotoMaskPicture = FindButton("cmdPhotoMaskPicture", OnPhotoMaskPictureClick);
-            cmdDeletePhotoMaskPicture = FindButton("cmdDeletePhotoMaskPicture", OnDeletePhotoMaskPictureClick);
+            cmdPhotoMaskPicture = FindButton("cmdPhotoMaskPicture", OnBrowsePhotoMask);
+            cmdDeletePhotoMaskPicture = FindButton("cmdDeletePhotoMaskPicture", OnClearPhotoMask);
 
             pannelWrite = Find<DevExpress.Xpf.Docking.LayoutPanel>("pannelWrite");
             chkWriteEnabled = FindSetting("chkWriteEnabled");
@@ -509,75 +259,75 @@ namespace Client
             sptWindowTop = FindSpin("sptWindowTop");
             sptWindowWidth = FindSpin("sptWindowWidth");
             sptWindowHeight = FindSpin("sptWindowHeight");
-            cmdApplyCanvasSize = FindButton("cmdApplyCanvasSize", OnApplyCanvasSizeClick);
+            cmdApplyCanvasSize = FindButton("cmdApplyCanvasSize", OnWindowSizeChanged);
             // The background colour has a dedicated handler, unlike the write colours, which all
             // share OnSettingClicked.
             BackColor = FindColor("BackColor", OnBackColorChanged);
-            cmdBackPicture = FindButton("cmdBackPicture", OnBackPictureClick);
-            cmdDeleteBackPicture = FindButton("cmdDeleteBackPicture", OnDeleteBackPictureClick);
+            cmdBackPicture = FindButton("cmdBackPicture", OnBrowseBackgroundImage);
+            cmdDeleteBackPicture = FindButton("cmdDeleteBackPicture", OnClearBackgroundImage);
             chkVideoEnabled = FindEdit<CheckEdit>("chkVideoEnabled", OnVideoEnabledChanged);
-            cmdBackVideo = FindButton("cmdBackVideo", OnBackVideoClick);
-            cmdDeleteBackVideo = FindButton("cmdDeleteBackVideo", OnDeleteBackVideoClick);
+            cmdBackVideo = FindButton("cmdBackVideo", OnBrowseVideo);
+            cmdDeleteBackVideo = FindButton("cmdDeleteBackVideo", OnClearVideo);
             sptVideoLeft = FindSpin("sptVideoLeft");
             sptVideoTop = FindSpin("sptVideoTop");
             sptVideoWidth = FindSpin("sptVideoWidth");
             sptVideoHeight = FindSpin("sptVideoHeight");
             sptVideoAngle = FindSpin("sptVideoAngle");
             sptVideoOpacity = FindSpin("sptVideoOpacity");
-            cmdApplyVideoSize = FindButton("cmdApplyVideoSize", OnApplyVideoSizeClick);
-            chkVideoMaskEnabled = FindEdit<CheckEdit>("chkVideoMaskEnabled", OnVideoMaskEnabledChanged);
-            cmdVideoMaskPicture = FindButton("cmdVideoMaskPicture", OnVideoMaskPictureClick);
-            cmdDeleteVideoMaskPicture = FindButton("cmdDeleteVideoMaskPicture", OnDeleteVideoMaskPictureClick);
+            cmdApplyVideoSize = FindButton("cmdApplyVideoSize", ApplyVideoTransform);
+            chkVideoMaskEnabled = FindEdit<CheckEdit>("chkVideoMaskEnabled", OnVideoMaskToggled);
+            cmdVideoMaskPicture = FindButton("cmdVideoMaskPicture", BrowseMaskImage);
+            cmdDeleteVideoMaskPicture = FindButton("cmdDeleteVideoMaskPicture", ClearVideoMask);
 
             panelButton = Find<DevExpress.Xpf.Docking.LayoutPanel>("panelButton");
-            chkCaptureButton = FindEdit<CheckEdit>("chkCaptureButton", OnCaptureButtonEnabledChanged);
-            cmbAnimationCaptureButton = FindLookUp<ComboBoxEdit>("cmbAnimationCaptureButton", OnCaptureButtonAnimationChanged);
-            cmdCaptureButtonPicture = FindButton("cmdCaptureButtonPicture", OnCaptureButtonPictureClick);
-            cmdDeleteCaptureButtonPicture = FindButton("cmdDeleteCaptureButtonPicture", OnDeleteCaptureButtonPictureClick);
+            chkCaptureButton = FindEdit<CheckEdit>("chkCaptureButton", OnCaptureButtonVisibilityChanged);
+            cmbAnimationCaptureButton = FindLookUp<ComboBoxEdit>("cmbAnimationCaptureButton", ApplyCaptureButtonStyle);
+            cmdCaptureButtonPicture = FindButton("cmdCaptureButtonPicture", BrowseCaptureButtonImage);
+            cmdDeleteCaptureButtonPicture = FindButton("cmdDeleteCaptureButtonPicture", ClearCaptureButtonImage);
             sptCaptureButtonLeft = FindSpin("sptCaptureButtonLeft");
             sptCaptureButtonTop = FindSpin("sptCaptureButtonTop");
             sptCaptureButtonOpacity = FindSpin("sptCaptureButtonOpacity");
-            cmdApplyCaptureButton = FindButton("cmdApplyCaptureButton", OnApplyCaptureButtonClick);
-            chkRecaptureButton = FindEdit<CheckEdit>("chkRecaptureButton", OnRecaptureButtonEnabledChanged);
-            cmbAnimationRecaptureButton = FindLookUp<ComboBoxEdit>("cmbAnimationRecaptureButton", OnRecaptureButtonAnimationChanged);
-            cmdRecaptureButtonPicture = FindButton("cmdRecaptureButtonPicture", OnRecaptureButtonPictureClick);
-            cmdDeleteRecaptureButtonPicture = FindButton("cmdDeleteRecaptureButtonPicture", OnDeleteRecaptureButtonPictureClick);
+            cmdApplyCaptureButton = FindButton("cmdApplyCaptureButton", ApplyCaptureButtonLayout);
+            chkRecaptureButton = FindEdit<CheckEdit>("chkRecaptureButton", OnRecaptureButtonVisibilityChanged);
+            cmbAnimationRecaptureButton = FindLookUp<ComboBoxEdit>("cmbAnimationRecaptureButton", ApplyRecaptureButtonStyle);
+            cmdRecaptureButtonPicture = FindButton("cmdRecaptureButtonPicture", BrowseRecaptureButtonImage);
+            cmdDeleteRecaptureButtonPicture = FindButton("cmdDeleteRecaptureButtonPicture", ClearRecaptureButtonImage);
             sptRecaptureButtonLeft = FindSpin("sptRecaptureButtonLeft");
             sptRecaptureButtonTop = FindSpin("sptRecaptureButtonTop");
             sptRecaptureButtonOpacity = FindSpin("sptRecaptureButtonOpacity");
-            cmdApplyRecaptureButton = FindButton("cmdApplyRecaptureButton", OnApplyRecaptureButtonClick);
-            chkWriteColorButton = FindEdit<CheckEdit>("chkWriteColorButton", OnWriteColorButtonEnabledChanged);
-            cmbAnimationWriteColorButton = FindLookUp<ComboBoxEdit>("cmbAnimationWriteColorButton", OnWriteColorButtonAnimationChanged);
-            cmdWriteColorButtonPicture = FindButton("cmdWriteColorButtonPicture", OnWriteColorButtonPictureClick);
-            cmdDeleteWriteColorButtonPicture = FindButton("cmdDeleteWriteColorButtonPicture", OnDeleteWriteColorButtonPictureClick);
+            cmdApplyRecaptureButton = FindButton("cmdApplyRecaptureButton", ApplyRecaptureButtonLayout);
+            chkWriteColorButton = FindEdit<CheckEdit>("chkWriteColorButton", OnWriteColorButtonVisibilityChanged);
+            cmbAnimationWriteColorButton = FindLookUp<ComboBoxEdit>("cmbAnimationWriteColorButton", ApplyWriteColorButtonStyle);
+            cmdWriteColorButtonPicture = FindButton("cmdWriteColorButtonPicture", BrowseWriteColorButtonImage);
+            cmdDeleteWriteColorButtonPicture = FindButton("cmdDeleteWriteColorButtonPicture", ClearWriteColorButtonImage);
             sptWriteColorButtonLeft = FindSpin("sptWriteColorButtonLeft");
             sptWriteColorButtonTop = FindSpin("sptWriteColorButtonTop");
             sptWriteColorButtonOpacity = FindSpin("sptWriteColorButtonOpacity");
-            cmdApplyWriteColorButton = FindButton("cmdApplyWriteColorButton", OnApplyWriteColorButtonClick);
-            chkRewriteButton = FindEdit<CheckEdit>("chkRewriteButton", OnRewriteButtonEnabledChanged);
-            cmbAnimationRewriteButton = FindLookUp<ComboBoxEdit>("cmbAnimationRewriteButton", OnRewriteButtonAnimationChanged);
-            cmdRewriteButtonPicture = FindButton("cmdRewriteButtonPicture", OnRewriteButtonPictureClick);
-            cmdDeleteRewriteButtonPicture = FindButton("cmdDeleteRewriteButtonPicture", OnDeleteRewriteButtonPictureClick);
+            cmdApplyWriteColorButton = FindButton("cmdApplyWriteColorButton", ApplyWriteColorButtonLayout);
+            chkRewriteButton = FindEdit<CheckEdit>("chkRewriteButton", OnRewriteButtonVisibilityChanged);
+            cmbAnimationRewriteButton = FindLookUp<ComboBoxEdit>("cmbAnimationRewriteButton", ApplyRewriteButtonStyle);
+            cmdRewriteButtonPicture = FindButton("cmdRewriteButtonPicture", BrowseRewriteButtonImage);
+            cmdDeleteRewriteButtonPicture = FindButton("cmdDeleteRewriteButtonPicture", ClearRewriteButtonImage);
             sptRewriteButtonLeft = FindSpin("sptRewriteButtonLeft");
             sptRewriteButtonTop = FindSpin("sptRewriteButtonTop");
             sptRewriteButtonOpacity = FindSpin("sptRewriteButtonOpacity");
-            cmdApplyRewriteButton = FindButton("cmdApplyRewriteButton", OnApplyRewriteButtonClick);
-            chkSaveButton = FindEdit<CheckEdit>("chkSaveButton", OnSaveButtonEnabledChanged);
-            cmbAnimationSaveButton = FindLookUp<ComboBoxEdit>("cmbAnimationSaveButton", OnSaveButtonAnimationChanged);
-            cmdSaveButtonPicture = FindButton("cmdSaveButtonPicture", OnSaveButtonPictureClick);
-            cmdDeleteSaveButtonPicture = FindButton("cmdDeleteSaveButtonPicture", OnDeleteSaveButtonPictureClick);
+            cmdApplyRewriteButton = FindButton("cmdApplyRewriteButton", ApplyRewriteButtonLayout);
+            chkSaveButton = FindEdit<CheckEdit>("chkSaveButton", OnSaveButtonVisibilityChanged);
+            cmbAnimationSaveButton = FindLookUp<ComboBoxEdit>("cmbAnimationSaveButton", ApplySaveButtonStyle);
+            cmdSaveButtonPicture = FindButton("cmdSaveButtonPicture", BrowseSaveButtonImage);
+            cmdDeleteSaveButtonPicture = FindButton("cmdDeleteSaveButtonPicture", ClearSaveButtonImage);
             sptSaveButtonLeft = FindSpin("sptSaveButtonLeft");
             sptSaveButtonTop = FindSpin("sptSaveButtonTop");
             sptSaveButtonOpacity = FindSpin("sptSaveButtonOpacity");
-            cmdApplySaveButton = FindButton("cmdApplySaveButton", OnApplySaveButtonClick);
-            chkQueryButton = FindEdit<CheckEdit>("chkQueryButton", OnQueryButtonEnabledChanged);
-            cmbAnimationQueryButton = FindLookUp<ComboBoxEdit>("cmbAnimationQueryButton", OnQueryButtonAnimationChanged);
-            cmdQueryButtonPicture = FindButton("cmdQueryButtonPicture", OnQueryButtonPictureClick);
-            cmdDeleteQueryButtonPicture = FindButton("cmdDeleteQueryButtonPicture", OnDeleteQueryButtonPictureClick);
+            cmdApplySaveButton = FindButton("cmdApplySaveButton", ApplySaveButtonLayout);
+            chkQueryButton = FindEdit<CheckEdit>("chkQueryButton", OnQueryButtonVisibilityChanged);
+            cmbAnimationQueryButton = FindLookUp<ComboBoxEdit>("cmbAnimationQueryButton", ApplyQueryButtonStyle);
+            cmdQueryButtonPicture = FindButton("cmdQueryButtonPicture", BrowseQueryButtonImage);
+            cmdDeleteQueryButtonPicture = FindButton("cmdDeleteQueryButtonPicture", ClearQueryButtonImage);
             sptQueryButtonLeft = FindSpin("sptQueryButtonLeft");
             sptQueryButtonTop = FindSpin("sptQueryButtonTop");
             sptQueryButtonOpacity = FindSpin("sptQueryButtonOpacity");
-            cmdApplyQueryButton = FindButton("cmdApplyQueryButton", OnApplyQueryButtonClick);
+            cmdApplyQueryButton = FindButton("cmdApplyQueryButton", ApplyQueryButtonLayout);
 
             panelField = Find<DevExpress.Xpf.Docking.LayoutPanel>("panelField");
 
@@ -610,7 +360,7 @@ namespace Client
             cmbHeaderFontSize1 = FindEdit<ComboBoxEdit>("cmbHeaderFontSize1", OnLayoutEditValueChanged);
             chkHeaderFontBold1 = FindSetting("chkHeaderFontBold1");
             chkHeaderFontItalic1 = FindSetting("chkHeaderFontItalic1");
-            cmdApplyField1 = FindButton("cmdApplyField1", ApplyField1Style);
+            cmdApplyField1 = FindButton("cmdApplyField1", ApplyField1Layout);
 
             chkField2 = FindEdit<CheckEdit>("chkField2", OnField2VisibilityChanged);
             chkFieldNotNull2 = FindSetting("chkFieldNotNull2");
@@ -636,7 +386,7 @@ namespace Client
             cmbHeaderFontSize2 = FindEdit<ComboBoxEdit>("cmbHeaderFontSize2", OnLayoutEditValueChanged);
             chkHeaderFontBold2 = FindSetting("chkHeaderFontBold2");
             chkHeaderFontItalic2 = FindSetting("chkHeaderFontItalic2");
-            cmdApplyField2 = FindButton("cmdApplyField2", ApplyField2Style);
+            cmdApplyField2 = FindButton("cmdApplyField2", ApplyField2Layout);
 
             chkField3 = FindEdit<CheckEdit>("chkField3", OnField3VisibilityChanged);
             chkFieldNotNull3 = FindSetting("chkFieldNotNull3");
@@ -662,7 +412,7 @@ namespace Client
             cmbHeaderFontSize3 = FindEdit<ComboBoxEdit>("cmbHeaderFontSize3", OnLayoutEditValueChanged);
             chkHeaderFontBold3 = FindSetting("chkHeaderFontBold3");
             chkHeaderFontItalic3 = FindSetting("chkHeaderFontItalic3");
-            cmdApplyField3 = FindButton("cmdApplyField3", ApplyField3Style);
+            cmdApplyField3 = FindButton("cmdApplyField3", ApplyField3Layout);
 
             chkField4 = FindEdit<CheckEdit>("chkField4", OnField4VisibilityChanged);
             chkFieldNotNull4 = FindSetting("chkFieldNotNull4");
@@ -688,7 +438,7 @@ namespace Client
             cmbHeaderFontSize4 = FindEdit<ComboBoxEdit>("cmbHeaderFontSize4", OnLayoutEditValueChanged);
             chkHeaderFontBold4 = FindSetting("chkHeaderFontBold4");
             chkHeaderFontItalic4 = FindSetting("chkHeaderFontItalic4");
-            cmdApplyField4 = FindButton("cmdApplyField4", ApplyField4Style);
+            cmdApplyField4 = FindButton("cmdApplyField4", ApplyField4Layout);
 
             chkField5 = FindEdit<CheckEdit>("chkField5", OnField5VisibilityChanged);
             chkFieldNotNull5 = FindSetting("chkFieldNotNull5");
@@ -714,7 +464,7 @@ namespace Client
             cmbHeaderFontSize5 = FindEdit<ComboBoxEdit>("cmbHeaderFontSize5", OnLayoutEditValueChanged);
             chkHeaderFontBold5 = FindSetting("chkHeaderFontBold5");
             chkHeaderFontItalic5 = FindSetting("chkHeaderFontItalic5");
-            cmdApplyField5 = FindButton("cmdApplyField5", ApplyField5Style);
+            cmdApplyField5 = FindButton("cmdApplyField5", ApplyField5Layout);
 
             chkField6 = FindEdit<CheckEdit>("chkField6", OnField6VisibilityChanged);
             chkFieldNotNull6 = FindSetting("chkFieldNotNull6");
@@ -740,7 +490,7 @@ namespace Client
             cmbHeaderFontSize6 = FindEdit<ComboBoxEdit>("cmbHeaderFontSize6", OnLayoutEditValueChanged);
             chkHeaderFontBold6 = FindSetting("chkHeaderFontBold6");
             chkHeaderFontItalic6 = FindSetting("chkHeaderFontItalic6");
-            cmdApplyField6 = FindButton("cmdApplyField6", ApplyField6Style);
+            cmdApplyField6 = FindButton("cmdApplyField6", ApplyField6Layout);
 
             chkField7 = FindEdit<CheckEdit>("chkField7", OnField7VisibilityChanged);
             chkFieldNotNull7 = FindSetting("chkFieldNotNull7");
@@ -857,13 +607,13 @@ namespace Client
             // Validation is attached separately from the change handler and only when the editor
             // exists; FindEdit only attaches EditValueChanged.
             if (cmbTimeFontSize != null)
-                cmbTimeFontSize.Validate += OnTimeFontSizeValidate;
+                cmbTimeFontSize.Validate += ValidateNumber;
             chkTimeFontBold = FindEdit<CheckEdit>("chkTimeFontBold", OnTimeFontBoldChanged);
             chkTimeFontItalic = FindEdit<CheckEdit>("chkTimeFontItalic", OnTimeFontItalicChanged);
             sptTimeLeft = FindSpin("sptTimeLeft");
             sptTimeTop = FindSpin("sptTimeTop");
             sptTimeAngle = FindSpin("sptTimeAngle");
-            cmdApplyTime = FindButton("cmdApplyTime", OnApplyTimeClick);
+            cmdApplyTime = FindButton("cmdApplyTime", OnTimeLayoutChanged);
             sptJpegQualityPhoto = FindSpin("sptJpegQualityPhoto");
             sptJpegQualityWindow = FindSpin("sptJpegQualityWindow");
             chkPhotoFileRequired = FindSetting("chkPhotoFileRequired");
@@ -884,8 +634,8 @@ namespace Client
             // bindings neither handler is attached, rather than attaching only the first.
             if (CommandBindings.Count > 1)
             {
-                CommandBindings[0].CanExecute += OnCommandBinding1CanExecute;
-                CommandBindings[1].CanExecute += OnCommandBinding2CanExecute;
+                CommandBindings[0].CanExecute += CanExecuteCreateProject;
+                CommandBindings[1].CanExecute += CommandBinding_CanExecute_SaveAs;
             }
         }
     }

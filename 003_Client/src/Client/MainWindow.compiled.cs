@@ -29,10 +29,10 @@ namespace Client {
             else {
                 tbHeader7.Visibility = Visibility.Hidden;
             }
-            if (isUpdating) {
+            if (isInitialized) {
                 return;
             }
-            isDirty = true;
+            isCapturing = true;
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -90,10 +90,10 @@ namespace Client {
             }
             // Visibility has already been applied. Only the unsaved-changes flag is skipped during
             // programmatic updates.
-            if (isUpdating) {
+            if (isInitialized) {
                 return;
             }
-            isDirty = true;
+            isCapturing = true;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -104,10 +104,10 @@ namespace Client {
             else {
                 tbHeader8.Visibility = Visibility.Hidden;
             }
-            if (isUpdating) {
+            if (isInitialized) {
                 return;
             }
-            isDirty = true;
+            isCapturing = true;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -150,10 +150,10 @@ namespace Client {
                 txtField9.Visibility = Visibility.Hidden;
                 tbHeader9.Visibility = Visibility.Hidden;
             }
-            if (isUpdating) {
+            if (isInitialized) {
                 return;
             }
-            isDirty = true;
+            isCapturing = true;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -164,10 +164,10 @@ namespace Client {
             else {
                 tbHeader9.Visibility = Visibility.Hidden;
             }
-            if (isUpdating) {
+            if (isInitialized) {
                 return;
             }
-            isDirty = true;
+            isCapturing = true;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -210,10 +210,10 @@ namespace Client {
                 txtField10.Visibility = Visibility.Hidden;
                 tbHeader10.Visibility = Visibility.Hidden;
             }
-            if (isUpdating) {
+            if (isInitialized) {
                 return;
             }
-            isDirty = true;
+            isCapturing = true;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -224,10 +224,10 @@ namespace Client {
             else {
                 tbHeader10.Visibility = Visibility.Hidden;
             }
-            if (isUpdating) {
+            if (isInitialized) {
                 return;
             }
-            isDirty = true;
+            isCapturing = true;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -271,66 +271,66 @@ namespace Client {
         private void OnPropertyGroupClicked(System.Object sender, System.Windows.RoutedEventArgs e) {
             // Clicks count as a change only while the property group is shown.
             if (groupProperity.Visibility == Visibility.Visible) {
-                if (isUpdating) {
+                if (isInitialized) {
                     return;
                 }
-                isDirty = true;
+                isCapturing = true;
             }
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnSettingEditValueChanged(System.Object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e) {
-            if (isUpdating) {
+            if (isInitialized) {
                 return;
             }
-            isDirty = true;
+            isCapturing = true;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnSettingClicked(System.Object sender, System.Windows.RoutedEventArgs e) {
-            if (isUpdating) {
+            if (isInitialized) {
                 return;
             }
-            isDirty = true;
+            isCapturing = true;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnOptionClicked(System.Object sender, System.Windows.RoutedEventArgs e) {
-            if (isUpdating) {
+            if (isInitialized) {
                 return;
             }
-            isDirty = true;
+            isCapturing = true;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnOptionEditValueChanged(System.Object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e) {
-            if (isUpdating) {
+            if (isInitialized) {
                 return;
             }
-            isDirty = true;
+            isCapturing = true;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnLayoutEditValueChanged(System.Object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e) {
-            if (isUpdating) {
+            if (isInitialized) {
                 return;
             }
-            isDirty = true;
+            isCapturing = true;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnPhotoEditValueChanged(System.Object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e) {
-            if (isUpdating) {
+            if (isInitialized) {
                 return;
             }
-            isDirty = true;
+            isCapturing = true;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnWindowClosing(System.Object sender, System.ComponentModel.CancelEventArgs e) {
             // Cancel in the save prompt keeps the window open. The recent-files list is saved only
             // when the close goes ahead.
-            if (checkAndSaveProjectFile() == MessageBoxResult.Cancel) {
+            if (CheckChanges() == MessageBoxResult.Cancel) {
                 e.Cancel = true;
                 return;
             }
@@ -351,13 +351,13 @@ namespace Client {
                 System.Windows.MessageBox.Show(ResourceLocator.StringTable.GetString(40692), App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                 return;
             }
-            // isUpdating stays set while the modal dialog is open. Edit events raised by changes
+            // isInitialized stays set while the modal dialog is open. Edit events raised by changes
             // made from it then update the view without marking the layout as unsaved.
-            isUpdating = true;
+            isInitialized = true;
             var winPassport = new frmPassport();
             winPassport.Owner = this;
             winPassport.ShowDialog();
-            isUpdating = false;
+            isInitialized = false;
             // The guide is redrawn after the dialog, because the photo sizes it reads may have
             // changed.
             UpdatePassportPhoto();
@@ -491,9 +491,9 @@ namespace Client {
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnPassportPhotoEnabledChanged(System.Object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e) {
-            // While isUpdating is set, neither the guide nor its visibility changes, and the
+            // While isInitialized is set, neither the guide nor its visibility changes, and the
             // layout is not marked unsaved.
-            if (isUpdating) {
+            if (isInitialized) {
                 return;
             }
             if (chkPassportPhotoEnabled.IsChecked.Value == true) {
@@ -502,7 +502,7 @@ namespace Client {
             else {
                 imgPassportPhoto.Visibility = Visibility.Hidden;
             }
-            isDirty = true;
+            isCapturing = true;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

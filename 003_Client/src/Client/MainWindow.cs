@@ -66,6 +66,27 @@ namespace Client
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateDatabaseSchema()
         {
+            // The tables the project's records write to, each created where it is missing.
+            SQLiteCommand create = new SQLiteCommand(App.ConnectionProject);
+            create.CommandText = "CREATE TABLE IF NOT EXISTS proj_image_properties (id INTEGER PRIMARY KEY, transparent, visible, border, border_width, border_color, " +
+                "shadow, shadow_blur, shadow_direction, shadow_depth, shadow_color, angle, negativity);" +
+                "CREATE TABLE IF NOT EXISTS tbl_picture (ptkyname, ptVisible, ptLeft, ptTop, ptOpacity, ptTabClientID, ptPicture);" +
+                "CREATE TABLE IF NOT EXISTS Picture (PictureID, PassportID, PictureName, Width, Height, Left, Top, Picture);" +
+                "CREATE TABLE IF NOT EXISTS T_PASSPORT_FIELD (PASSPORT_ID, FIELD1_CONTENT, FIELD2_CONTENT, FIELD3_CONTENT, FIELD4_CONTENT, FIELD5_CONTENT, " +
+                "FIELD6_CONTENT, FIELD7_CONTENT, FIELD8_CONTENT, FIELD9_CONTENT, FIELD10_CONTENT);" +
+                "CREATE TABLE IF NOT EXISTS AppSettings (Password, SaveFolder, BackColor, BackPicture, FullScreen, WindowLeft, WindowTop, WindowWidth, WindowHeight, " +
+                "WebcamEnabled, WebcamIndex, ResolutionWidth, ResolutionHeight, ResolutionIndex, PhotoLeft, PhotoTop, PhotoWidth, PhotoHeight, PhotoAngle, " +
+                "PhotoOpacity, PhotoRotationEnabled, PhotoRotationMaxAngle, PhotoMaskEnabled, PhotoMaskPicture, FrameEnabled, FramePicture, FrameOpacity, " +
+                "TimeEnabled, TimeFormat, TimeColor, TimeFontName, TimeFontSize, TimeFontBold, TimeFontItalic, TimeLeft, TimeTop, TimeAngle, SelectThemeEnabled, " +
+                "ThemeFile, VideoEnabled, VideoFile, VideoLeft, VideoTop, VideoWidth, VideoHeight, VideoAngle, VideoOpacity, VideoMaskEnabled, VideoMaskPicture, " +
+                "WriteEnabled, WriteWidth, WriteHeight, StylusTip, WriteColor1, WriteColor2, WriteColor3, WriteColor4, WriteColor5, WriteColor6, WriteColor7, " +
+                "WriteColor8, DefaultWriteColorIndex, SeatGuideEnabled, PhotoJpegQuality, WindowJpegQuality, PhotoFileRequired, WindowFileRequired, " +
+                "InkFileRequired, InputMode, SaveSuccessfullMessage, PassportPhotoEnabled);" +
+                "CREATE TABLE IF NOT EXISTS FieldLayout (FieldID, FieldEnabled, FieldNotNull, FieldLeft, FieldTop, FieldWidth, FieldHeight, BorderColor, " +
+                "BorderThickness, CornerRadius, FieldOpacity, FieldBackColor, FieldForeColor, FieldFontName, FieldFontSize, FieldFontBold, FieldFontItalic, " +
+                "HeaderVisible, HeaderText, HeaderLeft, HeaderTop, HeaderColor, HeaderFontName, HeaderFontSize, HeaderFontBold, HeaderFontItalic)";
+            create.ExecuteNonQuery();
+
             // OR IGNORE skips this insert instead of failing when it would break a constraint,
             // such as an existing row with id 0. Running it on every open leaves saved settings
             // alone.
@@ -175,10 +196,10 @@ namespace Client
             
             // Polls every 100 ms until the device reports a frame rate, then runs the post-start
             // layout in OnCameraReadyCheck.
-            timer5 = new System.Windows.Threading.DispatcherTimer(System.Windows.Threading.DispatcherPriority.Normal, this.Dispatcher);
-            timer5.Interval = new TimeSpan(0, 0, 0, 0, 100);
-            timer5.Tick += OnCameraReadyCheck;
-            timer5.Start();
+            dtWebcam = new System.Windows.Threading.DispatcherTimer(System.Windows.Threading.DispatcherPriority.Normal, this.Dispatcher);
+            dtWebcam.Interval = new TimeSpan(0, 0, 0, 0, 100);
+            dtWebcam.Tick += OnCameraReadyCheck;
+            dtWebcam.Start();
 
             UpdatePassportPhoto();
             
@@ -226,20 +247,20 @@ namespace Client
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnCameraReadyCheck(object sender, EventArgs e)
         {
-            if (timer5 == null)
+            if (dtWebcam == null)
             {
                 return;
             }
             if (webcam.Framerate > 0)
             {
-                timer5.Stop();
+                dtWebcam.Stop();
                 UpdateWebcamTransform();
                 isInitialized = true;
                 OnResolutionChanged(null, null);
                 isInitialized = false;
                 webcam.Visibility = Visibility.Visible;
-                // Nulling timer5 makes any tick still queued return at the null check above.
-                timer5 = null;
+                // Nulling dtWebcam makes any tick still queued return at the null check above.
+                dtWebcam = null;
                 UpdatePassportPhoto();
             }
         }
@@ -302,7 +323,7 @@ namespace Client
                 }
                 if (chkFrameEnabled.IsChecked.Value == true)
                 {
-                    imgPhotoFrame.Source = imgFrame;
+                    imgPhotoFrame.Source = recaptureIcon;
                     imgPhotoFrame.Visibility = Visibility.Visible;
                     OnFrameOpacityChanged(null, null);
                 }
@@ -666,8 +687,8 @@ namespace Client
             {
                 return;
             }
-            imgFrame = new BitmapImage(new Uri(op.FileName));
-            imgPhotoFrame.Source = imgFrame;    
+            recaptureIcon = new BitmapImage(new Uri(op.FileName));
+            imgPhotoFrame.Source = recaptureIcon;    
            
                         
             ApplyPhotoFrame();
@@ -677,7 +698,7 @@ namespace Client
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnClearFrameImage(object sender, RoutedEventArgs e)
         {
-            imgFrame = null;
+            recaptureIcon = null;
             imgPhotoFrame.Source = null;
             isCapturing = true;
         }
@@ -775,8 +796,8 @@ namespace Client
             {
                 return;
             }
-            vidFileName = op.FileName;
-            videoPlayer.Source = new Uri(vidFileName);
+            videoFile = op.FileName;
+            videoPlayer.Source = new Uri(videoFile);
             videoPlayer.Play();
             videoPlayer.Visibility = Visibility.Visible;
             OnVideoMaskToggled(null, null);
@@ -786,7 +807,7 @@ namespace Client
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnClearVideo(object sender, RoutedEventArgs e)
         {
-            vidFileName = "";
+            videoFile = "";
             if (videoPlayer != null)
             {
                 videoPlayer.Stop();

@@ -30,6 +30,7 @@ namespace Client
             DevExpress.Xpf.Editors.EditorLocalizer.Active = new CustomDXEditorLocalizer();
             DevExpress.Utils.Localization.XtraLocalizer<DevExpress.Xpf.Core.DXMessageBoxStringId>.Active = new CustomDXMessageBoxLocalizer();
             InitializeComponent();
+            ConnectComponents();
             DevExpress.Xpf.Core.ApplicationThemeHelper.ApplicationThemeName = DevExpress.Xpf.Core.Theme.MetropolisLight.Name;
             webcam.LicenseCode = "YOUR-WEBCAM-LICENSE-CODE";
             LoadSettings();
@@ -51,7 +52,7 @@ namespace Client
 
         private void OnNewProjectClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
-            if (CheckCancelSave() == MessageBoxResult.Cancel) return;
+            if (CheckChanges() == MessageBoxResult.Cancel) return;
 
             groupProperity.Visibility = Visibility.Visible;
             bScaleSlider.IsEnabled = true;
@@ -64,12 +65,12 @@ namespace Client
             chkWebcamEnabled.IsChecked = true;
             ApplyDefaultSettings();
 
-            imgCaptureBitmapImage = new BitmapImage(new Uri("pack://application:,,,/Client;component/Images/imgCaptureButton.png"));
-            imgCaptureButton.Source = imgCaptureBitmapImage;
+            saveIcon = new BitmapImage(new Uri("pack://application:,,,/Client;component/Images/imgCaptureButton.png"));
+            imgCaptureButton.Source = saveIcon;
             // Each button image is sized to its bitmap's pixel dimensions, so it shows at its
             // natural size whatever its DPI.
-            imgCaptureButton.Width = imgCaptureBitmapImage.PixelWidth;
-            imgCaptureButton.Height = imgCaptureBitmapImage.PixelHeight;
+            imgCaptureButton.Width = saveIcon.PixelWidth;
+            imgCaptureButton.Height = saveIcon.PixelHeight;
             queryIcon = new BitmapImage(new Uri("pack://application:,,,/Client;component/Images/imgRecaptureButton.png"));
             imgRecaptureButton.Source = queryIcon;
             imgRecaptureButton.Width = queryIcon.PixelWidth;
@@ -94,7 +95,7 @@ namespace Client
 
         private void OnOpenProjectClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
-            if (CheckCancelSave() == MessageBoxResult.Cancel) return;
+            if (CheckChanges() == MessageBoxResult.Cancel) return;
 
             string strFile = "";
 
@@ -178,6 +179,7 @@ namespace Client
                     App.ConnectionProject = new SQLiteConnection(new SQLiteConnectionStringBuilder { DataSource = strFile }.ToString());
                     App.ConnectionProject.Open();
                     CreateDatabaseSchema();
+                    App.DoCreatePassportTables();
                     App.DoCreate2PassportTempaltes();
                 }
                 Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
@@ -219,7 +221,7 @@ namespace Client
 
         private void OnStartCaptureClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
-            if (CheckCancelSave() == MessageBoxResult.Cancel) return;
+            if (CheckChanges() == MessageBoxResult.Cancel) return;
 
             // The designer's camera, video and clock are stopped before the modal session and
             // restarted after it returns.
@@ -234,7 +236,7 @@ namespace Client
                 videoPlayer.Stop();
                 videoPlayer.Close();
             }
-            if (dtClock != null) dtClock.Stop();
+            if (timer != null) timer.Stop();
             imgBack.Source = null;
             lblTime.Visibility = Visibility.Hidden;
 
@@ -281,7 +283,7 @@ namespace Client
             }
             if (chkTimeEnabled.IsChecked.Value)
             {
-                dtClock.Start();
+                timer.Start();
                 lblTime.Visibility = Visibility.Visible;
             }
             if (chkWebcamEnabled.IsChecked.Value)
@@ -318,7 +320,7 @@ namespace Client
             }
 
             //Check for saving changes
-            if (CheckCancelSave() == MessageBoxResult.Cancel) return;
+            if (CheckChanges() == MessageBoxResult.Cancel) return;
 
             Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
             // The previous project's state is cleared before the new file is read.
@@ -356,7 +358,7 @@ namespace Client
                     ApplyWebcamLayout(null, null);
                     if (chkFrameEnabled.IsChecked.Value)
                     {
-                        imgPhotoFrame.Source = _bmpFrame;
+                        imgPhotoFrame.Source = recaptureIcon;
                         imgPhotoFrame.Visibility = Visibility.Visible;
 
                         // Opacity is applied after the frame source has been set.
@@ -463,7 +465,7 @@ namespace Client
                 cmbResolution.SelectedIndex = configs.ResolutionIndex;
 
             chkFrameEnabled.IsChecked = configs.FrameEnabled;
-            _bmpFrame = configs.FramePicture;
+            recaptureIcon = configs.FramePicture;
             sptFrameOpacity.EditValue = configs.FrameOpacity;
 
             chkPhotoMaskEnabled.IsChecked = configs.PhotoMaskEnabled;
