@@ -241,6 +241,13 @@ namespace ButtonStorage
             dbReader = cmd.ExecuteReader();
         }
 
+        public void DeleteAllRecords()
+        {
+            SQLiteCommand cmd = new SQLiteCommand(App.ConnectionProject);
+            cmd.CommandText = "DELETE FROM tbl_picture";
+            cmd.ExecuteNonQuery();
+        }
+
         public void LoadRecordsSorted()
         {
             // Get button data from tbl_picture.

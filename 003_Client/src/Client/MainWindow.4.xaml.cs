@@ -238,8 +238,8 @@ namespace Client
         void SaveButtonSettings()
         {
             ButtonRecord e = new ButtonRecord();
-            // The existing button records are loaded, sorted, before the new ones are written.
-            e.LoadRecordsSorted();
+            // The existing button records are cleared before the new ones are written.
+            e.DeleteAllRecords();
 
             ButtonRecord captureButtonData = new ButtonRecord();
             captureButtonData.NewRecord = true;

@@ -451,7 +451,7 @@ namespace Client {
                 pen.DashStyle = new System.Windows.Media.DashStyle(new System.Double[] {
                         3,
                         3}, 0);
-                var pinkPen = new System.Windows.Media.Pen(blackBrush, 5);
+                var pinkPen = new System.Windows.Media.Pen(pinkBrush, 5);
                 // The crosshair sits at the centre of the guide rectangle. Each arm is an eighth
                 // of the shorter side, so a 373x480 guide gets arms of about 46.6.
                 var cPoint = new System.Windows.Point(psWidthPixel / 2, psHeightPixel / 2);

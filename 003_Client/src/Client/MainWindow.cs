@@ -57,7 +57,7 @@ namespace Client
         private void OnWindowClosed(object sender, RoutedEventArgs e)
         {
             // Closes the project database only if it is still open.
-            if (App.ConnectionProject.State == ConnectionState.Open)
+            if (App.ConnectionProject != null && App.ConnectionProject.State == ConnectionState.Open)
             {
                 App.ConnectionProject.Close();
             }

@@ -186,6 +186,7 @@ namespace Client
                 CreateVersionRecord();
                 SaveAppSettings();
                 SaveButtonSettings();
+                FieldSave();
                 DoSaveUserPhotoDimension();
                 // ProjectFile is assigned only after every write succeeded. If the first save
                 // fails, the next save asks for a path again.

@@ -483,7 +483,7 @@ namespace Client
 			// Create DrawingVisual
 			//--------------------------------------------------------------------------------------
 			// Get Photo Outline if defined 
-			vPassportBorderData = ((ucPassport)((DevExpress.Xpf.Docking.DocumentPanel)dgMain.Items.ElementAt(0)).Control).DoDrawPhoto(0, 0);
+			vPassportBorderData = ((ucPassport)((DevExpress.Xpf.Docking.DocumentPanel)dgMain.Items.ElementAt(0)).Control).DoDrawPhoto(App.PassportOffsetX, App.PassportOffsetY);
 
 			// Get Picture if defined
 			vPhotoPictureData = ((ucPassportPicture)((DevExpress.Xpf.Docking.DocumentPanel)dgMain.Items.ElementAt(2)).Control).DoDrawPicture(App.PassportOffsetX, App.PassportOffsetY);
