@@ -224,6 +224,19 @@ namespace Client
         {
             if (CheckChanges() == MessageBoxResult.Cancel) return;
 
+            // Without a connection the user signs in first; frmLogin answers true on success. The
+            // service's stop notice reaches App.ClientContext once subscribed.
+            if (App.ClientProxy == null)
+            {
+                App.ClientContext = new System.ServiceModel.InstanceContext(new SigninCallback());
+                if (new frmLogin { Owner = this }.ShowDialog() != true)
+                {
+                    App.ClientProxy = null;
+                    return;
+                }
+                App.ClientProxy.SubscribeToServiceStopEvent();
+            }
+
             // The designer's camera, video and clock are stopped before the modal session and
             // restarted after it returns.
             if (webcam.Device != null) 

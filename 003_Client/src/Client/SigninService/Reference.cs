@@ -63,6 +63,69 @@ namespace Client.SigninService {
         public bool Visible { get; set; }
     }
     
+    [System.Runtime.Serialization.DataContractAttribute(Name="ClientPresenceData", Namespace="http://schemas.datacontract.org/2004/07/SigninService")]
+    public partial class ClientPresenceData : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int GuestID { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Detail1 { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Detail2 { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Detail3 { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Detail4 { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Detail5 { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Detail6 { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Detail7 { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Detail8 { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Detail9 { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Detail10 { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Barcode { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Seat { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime ClientTime { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string UserName { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string IP { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public byte[] PhotoFile { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public byte[] InkFile { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public byte[] WindowFile { get; set; }
+    }
+    
     /// <remarks>The operations of the service contract that the client calls.</remarks>
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="SigninService.ISigninService", CallbackContract=typeof(Client.SigninService.ISigninServiceCallback))]
     public interface ISigninService {
@@ -84,6 +147,12 @@ namespace Client.SigninService {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISigninService/IsServerLicensed", ReplyAction="http://tempuri.org/ISigninService/IsServerLicensedResponse")]
         bool IsServerLicensed();
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISigninService/AddPresence", ReplyAction="http://tempuri.org/ISigninService/AddPresenceResponse")]
+        int AddPresence(Client.SigninService.ClientPresenceData pData);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISigninService/SubscribeToServiceStopEvent", ReplyAction="http://tempuri.org/ISigninService/SubscribeToServiceStopEventResponse")]
+        bool SubscribeToServiceStopEvent();
     }
     
     public interface ISigninServiceCallback {
@@ -120,6 +189,14 @@ namespace Client.SigninService {
         
         public bool IsServerLicensed() {
             return base.Channel.IsServerLicensed();
+        }
+        
+        public int AddPresence(Client.SigninService.ClientPresenceData pData) {
+            return base.Channel.AddPresence(pData);
+        }
+        
+        public bool SubscribeToServiceStopEvent() {
+            return base.Channel.SubscribeToServiceStopEvent();
         }
     }
 }
