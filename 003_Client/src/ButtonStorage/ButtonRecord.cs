@@ -49,7 +49,7 @@ namespace ButtonStorage
         public int GetLayer() { return _nTabClientID; }
         public void SetLayer(int nLayer) { _nTabClientID = nLayer; }
 
-        private byte[] GetEncodedImageBytes(BitmapImage image)
+        internal static byte[] GetEncodedImageBytes(BitmapImage image)
         {
             // Use PNG encoding to preserve metadata.
             PngBitmapEncoder encoder = new PngBitmapEncoder();
@@ -61,7 +61,7 @@ namespace ButtonStorage
             return memoryStream.ToArray();
         }
 
-        private BitmapImage GetBitmapImageFromBytes(byte[] image)
+        internal static BitmapImage GetBitmapImageFromBytes(byte[] image)
         {
             var ms = new MemoryStream(image);
             BitmapImage bitmap = new BitmapImage();

@@ -1,15 +1,15 @@
 using System;
 using System.Data.SQLite;
-using System.IO;
 using System.Linq;
 using System.Reflection;
+using ButtonStorage;
 using System.Windows.Media.Imaging;
 
 namespace Client
 {
     /// <summary>
     /// A stored record whose table has one column per public property, of the same name
-    /// (AppSettings, FieldLayout). Pictures are stored as PNG bytes. Reading goes through one open
+    /// (AppSettings, FieldLayout). Pictures are stored as PNG bytes, as ButtonRecord stores them. Reading goes through one open
     /// reader held by this object.
     /// </summary>
     internal abstract class ColumnRecord : IDisposable
@@ -34,27 +34,6 @@ namespace Client
             return GetType().GetProperties().Where(p => p.Name != "NewRecord").ToArray();
         }
 
-        private static byte[] GetEncodedImageBytes(BitmapImage image)
-        {
-            PngBitmapEncoder encoder = new PngBitmapEncoder();
-            MemoryStream memoryStream = new MemoryStream();
-            encoder.Frames.Add(BitmapFrame.Create(image));
-            encoder.Save(memoryStream);
-            return memoryStream.ToArray();
-        }
-
-        /// <summary>
-        /// The stream is not disposed here, because the bitmap reads its data from it.
-        /// </summary>
-        private static BitmapImage GetBitmapImageFromBytes(byte[] image)
-        {
-            BitmapImage bitmap = new BitmapImage();
-            bitmap.BeginInit();
-            bitmap.StreamSource = new MemoryStream(image);
-            bitmap.EndInit();
-            return bitmap;
-        }
-
         /// <summary>
         /// Replaces the held reader. Read the result with Read, then call Close.
         /// </summary>
@@ -76,7 +55,7 @@ namespace Client
             {
                 object value = dbReader[p.Name];
                 if (value == DBNull.Value) continue;
-                p.SetValue(this, p.PropertyType == typeof(BitmapImage) ? GetBitmapImageFromBytes((byte[])value) : Convert.ChangeType(value, p.PropertyType));
+                p.SetValue(this, p.PropertyType == typeof(BitmapImage) ? ButtonRecord.GetBitmapImageFromBytes((byte[])value) : Convert.ChangeType(value, p.PropertyType));
             }
             return true;
         }
@@ -107,7 +86,7 @@ namespace Client
             foreach (PropertyInfo p in columns)
             {
                 object value = p.GetValue(this);
-                if (value is BitmapImage) value = GetEncodedImageBytes((BitmapImage)value);
+                if (value is BitmapImage) value = ButtonRecord.GetEncodedImageBytes((BitmapImage)value);
                 cmd.Parameters.AddWithValue("@" + p.Name, value ?? DBNull.Value);
             }
             cmd.ExecuteNonQuery();
