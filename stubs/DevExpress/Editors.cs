@@ -319,10 +319,13 @@ namespace DevExpress.Xpf.Editors
     /// </summary>
     public class FontEdit : ComboBoxEdit
     {
+        // Sorted once for all the font editors of a window.
+        private static readonly string[] FontNames = Fonts.SystemFontFamilies.Select(f => f.Source).OrderBy(s => s).ToArray();
+
         public FontEdit()
         {
-            foreach (FontFamily font in Fonts.SystemFontFamilies.OrderBy(f => f.Source))
-                Items.Add(font.Source);
+            foreach (string name in FontNames)
+                Items.Add(name);
         }
     }
 
