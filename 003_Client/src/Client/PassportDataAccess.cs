@@ -51,11 +51,16 @@ namespace Client
         }
 
         /// <summary>
-        /// Returns false once the rows run out; the properties then keep their values.
+        /// Returns false once the rows run out; UsePhoto is then false and the other properties
+        /// keep their values.
         /// </summary>
         public bool Read()
         {
-            if (!reader.Read()) return false;
+            if (!reader.Read())
+            {
+                UsePhoto = false;
+                return false;
+            }
             PassportID = Convert.ToInt32(reader["PASSPORT_ID"]);
             PassportName = Convert.ToString(reader["PASSPORT_NAME"]);
             PassportWidth = Convert.ToDouble(reader["PASSPORT_WIDTH"]);
@@ -66,6 +71,23 @@ namespace Client
             PhotoTop = Convert.ToDouble(reader["PHOTO_TOP"]);
             UsePhoto = Convert.ToInt32(reader["USE_PHOTO"]) == 1;
             return true;
+        }
+
+        /// <summary>
+        /// The passport whose photo the designer's guide frames: 1, else 2, else 0 for none.
+        /// </summary>
+        public static int GuidePassportID()
+        {
+            for (int id = 1; id <= 2; id++)
+            {
+                using (PassportDataAccess passport = new PassportDataAccess())
+                {
+                    passport.SetupPhoto(id);
+                    passport.IsPhotoMatched();
+                    if (passport.UsePhoto) return id;
+                }
+            }
+            return 0;
         }
 
         public bool NoMoreRecords() { return Read(); }

@@ -9,6 +9,13 @@ namespace Client
             DevExpress.Xpf.Core.ApplicationThemeHelper.ApplicationThemeName = ResourceLocator.StringTable.GWICHCfgOF(24262);
             ((DevExpress.Xpf.Editors.TextEditBase)txtUserName).Text = Client.Properties.Settings.Default.UserName;
             ((DevExpress.Xpf.Editors.TextEditBase)txtServerURL).Text = Client.Properties.Settings.Default.ServerURL;
+            // A server given on the command line signs in with the user name and password given with it.
+            if (App.ServerIP.Length > 0)
+            {
+                ((DevExpress.Xpf.Editors.TextEditBase)txtServerURL).Text = App.ServerIP;
+                ((DevExpress.Xpf.Editors.TextEditBase)txtUserName).Text = App.UserName;
+                ((DevExpress.Xpf.Editors.TextEditBase)txtPassword).Text = App.Password;
+            }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -96,6 +103,12 @@ namespace Client
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void frmLogin_Loaded(object sender, System.Windows.RoutedEventArgs args)
         {
+            // With the command line's server the login runs at once; a failure leaves the dialog open.
+            if (App.ServerIP.Length > 0)
+            {
+                cmdLogin_Click(cmdLogin, args);
+                return;
+            }
             // A remembered user name sends focus straight to the password box.
             if (((DevExpress.Xpf.Editors.TextEditBase)txtUserName).Text.Length > 0)
             {

@@ -36,6 +36,7 @@ namespace Client
         public frmSignin()
         {
             InitializeComponent();
+            webcam.LicenseCode = "YOUR-WEBCAM-LICENSE-CODE";
         }
 
         static Color ToColor(string value)
@@ -99,7 +100,8 @@ namespace Client
                 imgPhotoFrame.Opacity = 1 - config.FrameOpacity / 100;
                 imgPhotoFrame.RenderTransform = new RotateTransform(config.PhotoAngle);
                 imgPhotoFrame.Visibility = config.FrameEnabled ? Visibility.Visible : Visibility.Hidden;
-                if (config.WebcamIndex < WebcamCap.CapDevice.DeviceMonikers.Length)
+                // -1 is no camera chosen: the session then opens without a device.
+                if (config.WebcamIndex >= 0 && config.WebcamIndex < WebcamCap.CapDevice.DeviceMonikers.Length)
                 {
                     webcam.Device = new WebcamCap.CapDevice("");
                     webcam.Device.SetResolution(config.ResolutionWidth, config.ResolutionHeight);
@@ -291,7 +293,8 @@ namespace Client
                 InkFile = ink.ToArray(),
                 WindowFile = config.WindowFileRequired ? Jpeg(ScreenCapture2.CaptureWindow(new WindowInteropHelper(this).Handle, false, Colors.Black, false), config.WindowJpegQuality) : new byte[0]
             };
-            switch (App.ClientProxy.AddPresence(data))
+            int answer = App.ClientProxy.AddPresence(data);
+            switch (answer)
             {
                 case 1:
                     MessageBox.Show("This guest has already signed in!", App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
@@ -302,6 +305,10 @@ namespace Client
             }
             if (config.SaveSuccessfullMessage)
                 MessageBox.Show("Saved successfully.", App.Title, MessageBoxButton.OK, MessageBoxImage.Information);
+            // Passport > Print in the designer that started the session prints each saved guest.
+            if (answer == 0 && ((MainWindow)Owner).bPassportPrint.IsChecked == true)
+                App.DoPrintPassport(PassportDataAccess.GuidePassportID(), data.Detail1, data.Detail2, data.Detail3, data.Detail4, data.Detail5,
+                    data.Detail6, data.Detail7, data.Detail8, data.Detail9, data.Detail10, data.Seat, photo == null ? null : data.PhotoFile);
             DoDeleteGuestData();
             cvInk.Strokes.Clear();
         }
