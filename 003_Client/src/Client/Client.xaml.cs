@@ -61,6 +61,7 @@ namespace Client
         private DispatcherTimer clockTimer = new DispatcherTimer();
         private DispatcherTimer dtBackVideo = new DispatcherTimer();
         private DispatcherTimer timer;
+        private DispatcherTimer heartbeatTimer;
         #endregion
     }
 }

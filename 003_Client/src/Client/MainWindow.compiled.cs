@@ -334,6 +334,11 @@ namespace Client {
                 e.Cancel = true;
                 return;
             }
+            // A signed-in client gives its seat back and stops the service's stop notice.
+            if (App.ClientProxy != null) {
+                App.ClientProxy.UnsubscribeFromServiceStopEvent();
+                App.ClientProxy.Logout(App.UserName);
+            }
             saveMRUConfig();
         }
 

@@ -205,6 +205,11 @@ namespace Client
             isCapturing = false;
         }
 
+        private void OnHeartbeatTick(object sender, EventArgs e)
+        {
+            if (App.ClientProxy != null) App.ClientProxy.Heartbeat(App.UserName);
+        }
+
         private void OnVisitWebsiteClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             System.Diagnostics.Process.Start("https://www.photo-vendor.example/phpbb");
@@ -235,6 +240,10 @@ namespace Client
                     return;
                 }
                 App.ClientProxy.SubscribeToServiceStopEvent();
+                // The service frees a seat not heard from for 180 s. One timer, started at the first
+                // sign-in, keeps the seat of whichever proxy is signed in.
+                if (heartbeatTimer == null)
+                    heartbeatTimer = new System.Windows.Threading.DispatcherTimer(TimeSpan.FromSeconds(60), System.Windows.Threading.DispatcherPriority.Normal, OnHeartbeatTick, this.Dispatcher);
             }
 
             // The designer's camera, video and clock are stopped before the modal session and

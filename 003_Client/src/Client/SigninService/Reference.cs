@@ -142,6 +142,9 @@ namespace Client.SigninService {
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISigninService/Login", ReplyAction="http://tempuri.org/ISigninService/LoginResponse")]
         string Login(string userName, string password);
         
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISigninService/Logout", ReplyAction="http://tempuri.org/ISigninService/LogoutResponse")]
+        bool Logout(string userName);
+        
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISigninService/CheckClientVersion", ReplyAction="http://tempuri.org/ISigninService/CheckClientVersionResponse")]
         string CheckClientVersion(string value);
         
@@ -151,8 +154,14 @@ namespace Client.SigninService {
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISigninService/AddPresence", ReplyAction="http://tempuri.org/ISigninService/AddPresenceResponse")]
         int AddPresence(Client.SigninService.ClientPresenceData pData);
         
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISigninService/Heartbeat", ReplyAction="http://tempuri.org/ISigninService/HeartbeatResponse")]
+        bool Heartbeat(string userName);
+        
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISigninService/SubscribeToServiceStopEvent", ReplyAction="http://tempuri.org/ISigninService/SubscribeToServiceStopEventResponse")]
         bool SubscribeToServiceStopEvent();
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISigninService/UnsubscribeFromServiceStopEvent", ReplyAction="http://tempuri.org/ISigninService/UnsubscribeFromServiceStopEventResponse")]
+        bool UnsubscribeFromServiceStopEvent();
     }
     
     public interface ISigninServiceCallback {
@@ -183,6 +192,10 @@ namespace Client.SigninService {
             return base.Channel.Login(userName, password);
         }
         
+        public bool Logout(string userName) {
+            return base.Channel.Logout(userName);
+        }
+        
         public string CheckClientVersion(string value) {
             return base.Channel.CheckClientVersion(value);
         }
@@ -195,8 +208,16 @@ namespace Client.SigninService {
             return base.Channel.AddPresence(pData);
         }
         
+        public bool Heartbeat(string userName) {
+            return base.Channel.Heartbeat(userName);
+        }
+        
         public bool SubscribeToServiceStopEvent() {
             return base.Channel.SubscribeToServiceStopEvent();
+        }
+        
+        public bool UnsubscribeFromServiceStopEvent() {
+            return base.Channel.UnsubscribeFromServiceStopEvent();
         }
     }
 }
