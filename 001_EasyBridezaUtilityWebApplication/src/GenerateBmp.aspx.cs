@@ -52,15 +52,17 @@ namespace EasyBridezaUtilityWebApplication
                 // The text is compressed before encoding, and Base256 stores arbitrary bytes,
                 // which suits compressed data.
                 byte[] bytes = SerializeAndCompressString(code);
-                Bitmap dataMatrix = EncodeDataMatrix(bytes);
-                FileStream fsImage = new FileStream(path, FileMode.Create);
-                dataMatrix.Save(fsImage, ImageFormat.Bmp);
-                fsImage.Close();
+                using (Bitmap dataMatrix = EncodeDataMatrix(bytes))
+                using (FileStream fsImage = new FileStream(path, FileMode.Create))
+                {
+                    dataMatrix.Save(fsImage, ImageFormat.Bmp);
+                }
                 newFileName = fileName;
                 Response.Write(newFileName);
             }
             catch (Exception)
-            {                
+            {
+                throw;
             }            
         }
 

@@ -3,6 +3,7 @@ namespace EasyBridezaUtilityWebApplication
     using System;
     using System.Text;
     using System.Security.Cryptography;
+    using System.Web.Configuration;
     using System.Web.UI;
 
     public class GenerateCID : Page
@@ -31,7 +32,7 @@ namespace EasyBridezaUtilityWebApplication
                 byte[] secretKey;
                 using (SHA256 hashObject = SHA256.Create())
                 {
-                    secretKey = hashObject.ComputeHash(Encoding.ASCII.GetBytes("CID"));
+                    secretKey = hashObject.ComputeHash(Encoding.ASCII.GetBytes(WebConfigurationManager.AppSettings["CidKey"]));
                 }
 
                 // Create a new HMACSHA256 MAC object utilizing the provided key.
@@ -48,6 +49,7 @@ namespace EasyBridezaUtilityWebApplication
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

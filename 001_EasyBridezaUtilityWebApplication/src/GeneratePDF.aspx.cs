@@ -2,6 +2,8 @@ namespace EasyBridezaUtilityWebApplication
 {
     using System;
     using System.IO;
+    using System.Net;
+    using System.Net.Sockets;
     using System.Web.UI;
 
     public class GeneratePDF : Page
@@ -54,6 +56,12 @@ namespace EasyBridezaUtilityWebApplication
                     throw new ArgumentException("The file name must refer to a file inside the Pdf folder.", "fileName");
                 }
 
+                Uri url;
+                if (!Uri.TryCreate(urlToConvert, UriKind.Absolute, out url) || (url.Scheme != Uri.UriSchemeHttp && url.Scheme != Uri.UriSchemeHttps) || IsLocalNetworkHost(url.DnsSafeHost))
+                {
+                    throw new ArgumentException("The URL must be an http or https address outside the local network.", "urlToConvert");
+                }
+
                 Winnovative.Document document = null;
 
                 // create a new document
@@ -77,7 +85,7 @@ namespace EasyBridezaUtilityWebApplication
                 try
                 {
                     // create an HTML to PDF element for the given URL
-                    Winnovative.HtmlToPdfElement htmlToPdfElement = new Winnovative.HtmlToPdfElement(urlToConvert);
+                    Winnovative.HtmlToPdfElement htmlToPdfElement = new Winnovative.HtmlToPdfElement(url.AbsoluteUri);
                     htmlToPdfElement.ConversionDelay = 2;
 
                     // add the HTML element to the PDF page
@@ -100,6 +108,34 @@ namespace EasyBridezaUtilityWebApplication
             {
                 Response.Write(string.Format("{0} {1}", ex.Message, ex.StackTrace));
             }
+        }
+
+        // True when the host names this machine or a private, link-local or unspecified address. A name that does
+        // not resolve here cannot be fetched by the renderer either.
+        private static bool IsLocalNetworkHost(string host)
+        {
+            IPAddress[] addresses;
+            try
+            {
+                addresses = Dns.GetHostAddresses(host);
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+
+            foreach (IPAddress address in addresses)
+            {
+                IPAddress ip = address.IsIPv4MappedToIPv6 ? address.MapToIPv4() : address;
+                byte[] b = ip.GetAddressBytes();
+                if (IPAddress.IsLoopback(ip) || ip.IsIPv6LinkLocal || ip.IsIPv6SiteLocal || ip.Equals(IPAddress.IPv6Any) || (b.Length == 16 && (b[0] & 0xFE) == 0xFC)
+                    || (b.Length == 4 && (b[0] == 0 || b[0] == 10 || (b[0] == 172 && (b[1] & 0xF0) == 16) || (b[0] == 192 && b[1] == 168) || (b[0] == 169 && b[1] == 254))))
+                {
+                    return true;
+                }
+            }
+
+            return false;
         }
     }
 }

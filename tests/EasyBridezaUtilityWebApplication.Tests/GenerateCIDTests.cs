@@ -26,4 +26,22 @@ namespace EasyBridezaUtilityWebApplication.Tests
             Assert.Equal(HttpStatusCode.InternalServerError, site.Get("GenerateCID.aspx?cnp=").StatusCode);
         }
     }
+
+    public class GenerateCIDKeyTests : IClassFixture<OtherCidKeySiteFixture>
+    {
+        private readonly SiteFixture site;
+
+        public GenerateCIDKeyTests(OtherCidKeySiteFixture site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void TheIdComesFromTheConfiguredKey()
+        {
+            string id = site.Get("GenerateCID.aspx?cnp=1234567890123").Content.ReadAsStringAsync().Result;
+            Assert.Matches("^40[0-9]{18}$", id);
+            Assert.NotEqual("40125729440821806016", id);
+        }
+    }
 }

@@ -34,12 +34,18 @@ namespace EasyBridezaUtilityWebApplication.Tests
         }
 
         [Fact]
-        public void RefusesAFileNameOutsideThePdfFolderOrNone()
+        public void RefusesAFileNameOutsideThePdfFolderOrNoneAndALocalOrRelativeUrl()
         {
             string body = site.Post("GeneratePDF.aspx", "urlToConvert", "http://example.com/", "fileName", "../x.pdf").Content.ReadAsStringAsync().Result;
             Assert.StartsWith("The file name must refer to a file inside the Pdf folder.", body);
             Assert.False(File.Exists(Path.Combine(SiteFixture.SiteRoot, "x.pdf")));
             Assert.Equal(HttpStatusCode.InternalServerError, site.Post("GeneratePDF.aspx", "urlToConvert", "http://example.com/").StatusCode);
+            foreach (string url in new[] { "http://localhost/", "Pdf/a.pdf" })
+            {
+                body = site.Post("GeneratePDF.aspx", "urlToConvert", url, "fileName", "y.pdf").Content.ReadAsStringAsync().Result;
+                Assert.StartsWith("The URL must be an http or https address outside the local network.", body);
+                Assert.False(File.Exists(Path.Combine(SiteFixture.SiteRoot, "Pdf", "y.pdf")));
+            }
         }
     }
 }

@@ -11,7 +11,7 @@ using Xunit;
 namespace EasyBridezaUtilityWebApplication.Tests
 {
     // Runs the site through its own start script (nginx + Mono's FastCGI server) on a free loopback port.
-    public sealed class SiteFixture : IDisposable
+    public class SiteFixture : IDisposable
     {
         public static readonly string SiteRoot = Path.GetFullPath(Path.Combine(
             Path.GetDirectoryName(typeof(SiteFixture).Assembly.Location), "..", "..", "..", "..", "..", "001_EasyBridezaUtilityWebApplication", "src"));
@@ -19,15 +19,23 @@ namespace EasyBridezaUtilityWebApplication.Tests
         private readonly Process start;
         private readonly HttpClient http = new HttpClient();
         private readonly string baseUrl;
+        protected readonly string Root;
 
         public SiteFixture()
+            : this(SiteRoot)
         {
+        }
+
+        // Starts the site of another root, a copy of src/ beside a copy of start.sh.
+        protected SiteFixture(string root)
+        {
+            Root = root;
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             baseUrl = "http://127.0.0.1:" + port + "/";
-            start = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(SiteRoot, "..", "start.sh") + "\" " + port) { UseShellExecute = false });
+            start = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(root, "..", "start.sh") + "\" " + port) { UseShellExecute = false });
             for (int i = 0; i < 120; i++)
             {
                 try
@@ -61,11 +69,41 @@ namespace EasyBridezaUtilityWebApplication.Tests
             return http.PostAsync(baseUrl + page, new FormUrlEncodedContent(form)).Result;
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Process.Start("kill", "-TERM " + start.Id).WaitForExit();
             start.WaitForExit(10000);
             http.Dispose();
+        }
+    }
+
+    // The site copied to a temporary folder, its Web.config setting CidKey to another secret.
+    public sealed class OtherCidKeySiteFixture : SiteFixture
+    {
+        public OtherCidKeySiteFixture()
+            : base(CopySite())
+        {
+        }
+
+        private static string CopySite()
+        {
+            string copy = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            foreach (string file in Directory.GetFiles(SiteRoot, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(copy, "src", file.Substring(SiteRoot.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+            File.Copy(Path.Combine(SiteRoot, "..", "start.sh"), Path.Combine(copy, "start.sh"));
+            string config = Path.Combine(copy, "src", "Web.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("value=\"CID\"", "value=\"another secret\""));
+            return Path.Combine(copy, "src");
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            Directory.Delete(Path.Combine(Root, ".."), true);
         }
     }
 
