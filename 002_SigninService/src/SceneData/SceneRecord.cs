@@ -959,9 +959,9 @@ namespace SceneData
         }
 
         /// <summary>
-        /// Sets the temp path before writing, so GetVideoFilePath points there even if the write
-        /// fails. Every error is swallowed, and the caller learns nothing about it. An existing
-        /// file with the same name is overwritten.
+        /// Sets the temp path before writing and clears it again if the write fails, so
+        /// GetVideoFilePath never points to a missing or partial file. An existing file with the
+        /// same name is overwritten.
         /// </summary>
         private void WriteVideoToTemp(byte[] e)
         {
@@ -977,6 +977,7 @@ namespace SceneData
             }
             catch
             {
+                SetVideoFilePath(null);
             }
         }
         #endregion
@@ -1032,10 +1033,11 @@ namespace SceneData
 	    System.Data.SQLite.SQLiteParameter sqlParam_VideoFile = new System.Data.SQLite.SQLiteParameter(LookupTable.OxjQcXGjA1(6476)); //新建个SQLiteParameter对象
             byte[] ip_VideoFile = null;
 	    // VideoFile is read here as a full path on disk, while the row below keeps only its file
-	    // name. Before Save, the property must therefore point to a readable file. An empty string
-	    // yields null bytes, and a missing file makes the FileStream throw.
+	    // name. A bare name that Load wrote to the temp folder is read from there; otherwise the
+	    // property must point to a readable file. An empty string yields null bytes, and a missing
+	    // file makes the FileStream throw.
 	    if (VideoFile != null) {
-	        ip_VideoFile = ReadFileBytes(VideoFile);
+	        ip_VideoFile = ReadFileBytes(VideoFile.Length > 0 && GetVideoFilePath() == System.IO.Path.GetTempPath() + VideoFile ? GetVideoFilePath() : VideoFile);
 	    }
             sqlParam_VideoFile.Value = ip_VideoFile;
 
@@ -1231,8 +1233,8 @@ namespace SceneData
             row[LookupTable.OxjQcXGjA1(11982)] = TimeFontItalic;
             row[LookupTable.OxjQcXGjA1(12044)] = VideoEnabled;
             // Only the name after the last separator is stored. For example, a VideoFile value
-            // with a folder part and the name "a.mp4" is stored as "a.mp4", and a null value is
-            // stored as an empty string.
+            // with a folder part and the name "a.mp4" is stored as "a.mp4", a bare name is stored
+            // as it is, and a null value is stored as an empty string.
             row[LookupTable.OxjQcXGjA1(12096)] = GetFileName(VideoFile);
             row[LookupTable.OxjQcXGjA1(12142)] = VideoLeft;
             row[LookupTable.OxjQcXGjA1(12186)] = VideoTop;
@@ -1269,16 +1271,15 @@ namespace SceneData
 
 	/// <summary>
 	/// Returns the text after the last separator. It returns an empty string when the input is
-	/// null, when no separator is found, or when the separator is the first character (index 0),
-	/// because only an index above 0 counts.
+	/// null, and the input itself when no separator is found.
 	/// </summary>
 	private string GetFileName(string e)
         {
             if (e == null)
 		return "";
-	    string filename = "";
+	    string filename = e;
             int index = e.LastIndexOf(LookupTable.OxjQcXGjA1(10));
-            if (index > 0) {
+            if (index >= 0) {
 	        filename = e.Substring(index+1);
             }
 	    return filename;
@@ -1411,27 +1412,31 @@ namespace SceneData
                 ordinal = reader.GetOrdinal(LookupTable.OxjQcXGjA1(14188));
                 EllipsePictureCount = reader.GetInt32(ordinal);
 
-                // For each blob column, DBNull leaves the property unchanged instead of setting it
-                // to null. A reused instance can therefore keep a picture from an earlier row.
+                // For each blob column, DBNull sets the property (or the video path) to null, so a
+                // reused instance keeps no picture or video from an earlier row.
                 ordinal = reader.GetOrdinal(LookupTable.OxjQcXGjA1(18378));
+                BackPicture = null;
 		if (reader.GetValue(ordinal) != DBNull.Value) {
                     byte[] myBytes = (byte[])reader.GetValue(ordinal);
                     BackPicture = BytesToImage(myBytes);
 		}
 
                 ordinal = reader.GetOrdinal(LookupTable.OxjQcXGjA1(18404));
+                FramePicture = null;
 		if (reader.GetValue(ordinal) != DBNull.Value) {
                     byte[] myBytes = (byte[])reader.GetValue(ordinal);
                     FramePicture = BytesToImage(myBytes);
 		}
 
                 ordinal = reader.GetOrdinal(LookupTable.OxjQcXGjA1(18432));
+                PictureMaskPicture = null;
 		if (reader.GetValue(ordinal) != DBNull.Value) {
                     byte[] myBytes = (byte[])reader.GetValue(ordinal);
                     PictureMaskPicture = BytesToImage(myBytes);
 		}
 
                 ordinal = reader.GetOrdinal(LookupTable.OxjQcXGjA1(18472));
+                VideoMaskPicture = null;
 		if (reader.GetValue(ordinal) != DBNull.Value) {
                     byte[] myBytes = (byte[])reader.GetValue(ordinal);
                     VideoMaskPicture = BytesToImage(myBytes);
@@ -1440,6 +1445,7 @@ namespace SceneData
                 // The video is written out last, because WriteVideoToTemp builds its path from
                 // VideoFile, which is set above.
                 ordinal = reader.GetOrdinal(LookupTable.OxjQcXGjA1(18508));
+                SetVideoFilePath(null);
 		if (reader.GetValue(ordinal) != DBNull.Value) {
                     byte[] myBytes = (byte[])reader.GetValue(ordinal);
                     WriteVideoToTemp(myBytes);

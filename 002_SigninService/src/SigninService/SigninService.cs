@@ -82,7 +82,7 @@ namespace SigninService
             objBasicSetting = null;
             //條碼資料結構
             objBasicSetting = new FieldTable();
-            objBasicSetting.CreateRecord(true);
+            objBasicSetting.CreateRecord(false);
             objBasicSetting.FieldID = 101;
             objBasicSetting.FieldName = LookupTable.GetString(26836);
             objBasicSetting.Visible = true;
@@ -262,6 +262,7 @@ namespace SigninService
                 objBasicSetting.Visible = false;
                 objBasicSetting.SaveRecord();
             }
+            objBasicSetting.CloseTable();
             objBasicSetting = null;
             return result;
         }
@@ -910,11 +911,20 @@ namespace SigninService
             {
                 if (((ICommunicationObject)c).State == CommunicationState.Opened)
                 {
-                    c.OnServiceStop();
+                    try
+                    {
+                        c.OnServiceStop();
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
                 else
                 {
-                    CallbackChannels.Remove(c);
+                    lock (CallbackChannels)
+                    {
+                        CallbackChannels.Remove(c);
+                    }
                 }
             });
         }
@@ -1047,13 +1057,20 @@ namespace SigninService
             if (iProtocol == 1)
             {
                 System.Net.IPAddress ad2 = System.Net.IPAddress.Parse(ip);
-                System.Net.IPHostEntry ad = System.Net.Dns.GetHostEntry(ad2);
-                foreach (var a in ad.AddressList)
+                try
                 {
-                    if (a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                    System.Net.IPHostEntry ad = System.Net.Dns.GetHostEntry(ad2);
+                    foreach (var a in ad.AddressList)
                     {
-                        ip = a.ToString();
+                        if (a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                        {
+                            ip = a.ToString();
+                        }
                     }
+                }
+                catch (System.Net.Sockets.SocketException)
+                {
+                    // No reverse DNS entry: keep the IPv6 address text.
                 }
             }
             string sUserIP = LookupTable.GetString(40862);
