@@ -70,8 +70,8 @@ namespace Client
             {
                 string fileName = e.Args[0];
                 // Only an existing file whose last four characters are ".PPF" in any case is taken
-                // as the project. A path shorter than four characters throws in Substring.
-                if((File.Exists(fileName)) && (fileName.Substring(fileName.Length - 4, 4).ToUpper() == ".PPF"))
+                // as the project.
+                if((File.Exists(fileName)) && (fileName.ToUpper().EndsWith(".PPF", StringComparison.Ordinal)))
                 {
                     ProjectFile = fileName;
                 }

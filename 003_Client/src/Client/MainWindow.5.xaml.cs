@@ -675,14 +675,16 @@ namespace Client
             }
 
             RectangleGeometry rc = new RectangleGeometry(new Rect(0, 0, this.cvBack.Width, this.cvBack.Height));
-            // The clip has to be set before the Freeze below; once frozen, the Drawing can no
-            // longer be changed.
-            vis1.Drawing.ClipGeometry = rc;
+            // Each read of vis1.Drawing builds a new group, so it is read once and kept. The clip
+            // has to be set before the Freeze below; once frozen, the Drawing can no longer be
+            // changed.
+            DrawingGroup drawing = vis1.Drawing;
+            drawing.ClipGeometry = rc;
 
             // Freezing makes the drawing read-only, so it cannot be altered after it is handed to
             // imgBack.
-            vis1.Drawing.Freeze();
-            this.imgBack.Source = new DrawingImage(vis1.Drawing);
+            drawing.Freeze();
+            this.imgBack.Source = new DrawingImage(drawing);
         }
 
         /// <summary>

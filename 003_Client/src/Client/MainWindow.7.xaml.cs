@@ -47,12 +47,12 @@ namespace Client
         }
 
         /// <summary>
-        /// Sets caption 1's visibility from chkHeader1 alone. chkField1 is not read here.
+        /// Shows caption 1 only when both chkField1 and chkHeader1 are checked.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnHeader1VisibilityChanged(object e, DevExpress.Xpf.Editors.EditValueChangedEventArgs o)
         {
-            if (chkHeader1.IsChecked.Value)
+            if (chkField1.IsChecked.Value && chkHeader1.IsChecked.Value)
             {
                 tbHeader1.Visibility = Visibility.Visible;
             }
@@ -97,10 +97,10 @@ namespace Client
             // the text only when this method runs again.
             txtField1.Foreground = new System.Windows.Media.SolidColorBrush(FieldForeColor1.Color);
             txtField1.FontFamily = new FontFamily(cmbFieldFontName1.Text);
-            // Double.Parse uses the current culture and throws FormatException on empty or
-            // non-numeric text, so a blank font-size box stops this method here. Everything set
-            // above this line has already been applied by then.
-            txtField1.FontSize = Double.Parse(cmbFieldFontSize1.Text);
+            // The text is parsed in the current culture. Empty or non-numeric text leaves the
+            // font size as it was, and the rest of the layout is still applied.
+            if (Double.TryParse(cmbFieldFontSize1.Text, out double fieldSize))
+                txtField1.FontSize = fieldSize;
             // Each ternary maps the check box to one of two states, so any other weight or style
             // set earlier is overwritten. .Value throws if IsChecked is null.
             txtField1.FontWeight = (chkFieldFontBold1.IsChecked.Value) ? FontWeights.Bold : FontWeights.Normal;
@@ -109,9 +109,9 @@ namespace Client
             Canvas.SetTop(tbHeader1, (double)sptHeaderTop1.Value);
             tbHeader1.Foreground = new System.Windows.Media.SolidColorBrush(HeaderColor1.Color);
             tbHeader1.FontFamily = new FontFamily(cmbHeaderFontName1.Text);
-            // Same parsing rule as the field font size: empty or non-numeric text throws
-            // FormatException.
-            tbHeader1.FontSize = Double.Parse(cmbHeaderFontSize1.Text);
+            // Same parsing rule as the field font size.
+            if (Double.TryParse(cmbHeaderFontSize1.Text, out double headerSize))
+                tbHeader1.FontSize = headerSize;
             tbHeader1.FontWeight = (chkHeaderFontBold1.IsChecked.Value) ? FontWeights.Bold : FontWeights.Normal;
             tbHeader1.FontStyle = (chkHeaderFontItalic1.IsChecked.Value) ? FontStyles.Italic : FontStyles.Normal;
             // The caption text is copied only here, so edits in txtHeader1 appear on the canvas
@@ -149,12 +149,12 @@ namespace Client
         }
 
         /// <summary>
-        /// Same as OnHeader1VisibilityChanged, for caption 2. chkField2 is not read here.
+        /// Same as OnHeader1VisibilityChanged, for caption 2.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnHeader2VisibilityChanged(object e, DevExpress.Xpf.Editors.EditValueChangedEventArgs o)
         {
-            if (chkHeader2.IsChecked.Value)
+            if (chkField2.IsChecked.Value && chkHeader2.IsChecked.Value)
             {
                 tbHeader2.Visibility = Visibility.Visible;
             }
@@ -185,15 +185,17 @@ namespace Client
             txtField2.Opacity = 1d - (double)sptFieldOpacity2.Value / 100;
             txtField2.Foreground = new System.Windows.Media.SolidColorBrush(FieldForeColor2.Color);
             txtField2.FontFamily = new FontFamily(cmbFieldFontName2.Text);
-            // Throws FormatException on empty or non-numeric font-size text.
-            txtField2.FontSize = Double.Parse(cmbFieldFontSize2.Text);
+            // Empty or non-numeric font-size text leaves the font size as it was.
+            if (Double.TryParse(cmbFieldFontSize2.Text, out double fieldSize))
+                txtField2.FontSize = fieldSize;
             txtField2.FontWeight = (chkFieldFontBold2.IsChecked.Value) ? FontWeights.Bold : FontWeights.Normal;
             txtField2.FontStyle = (chkFieldFontItalic2.IsChecked.Value) ? FontStyles.Italic : FontStyles.Normal;
             Canvas.SetLeft(tbHeader2, (double)sptHeaderLeft2.Value);
             Canvas.SetTop(tbHeader2, (double)sptHeaderTop2.Value);
             tbHeader2.Foreground = new System.Windows.Media.SolidColorBrush(HeaderColor2.Color);
             tbHeader2.FontFamily = new FontFamily(cmbHeaderFontName2.Text);
-            tbHeader2.FontSize = Double.Parse(cmbHeaderFontSize2.Text);
+            if (Double.TryParse(cmbHeaderFontSize2.Text, out double headerSize))
+                tbHeader2.FontSize = headerSize;
             tbHeader2.FontWeight = (chkHeaderFontBold2.IsChecked.Value) ? FontWeights.Bold : FontWeights.Normal;
             tbHeader2.FontStyle = (chkHeaderFontItalic2.IsChecked.Value) ? FontStyles.Italic : FontStyles.Normal;
             tbHeader2.Text = txtHeader2.Text;
@@ -233,7 +235,7 @@ namespace Client
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnHeader3VisibilityChanged(object e, DevExpress.Xpf.Editors.EditValueChangedEventArgs o)
         {
-            if (chkHeader3.IsChecked.Value)
+            if (chkField3.IsChecked.Value && chkHeader3.IsChecked.Value)
             {
                 tbHeader3.Visibility = Visibility.Visible;
             }
@@ -263,15 +265,17 @@ namespace Client
             txtField3.Opacity = 1d - (double)sptFieldOpacity3.Value / 100;
             txtField3.Foreground = new System.Windows.Media.SolidColorBrush(FieldForeColor3.Color);
             txtField3.FontFamily = new FontFamily(cmbFieldFontName3.Text);
-            // Throws FormatException on empty or non-numeric font-size text.
-            txtField3.FontSize = Double.Parse(cmbFieldFontSize3.Text);
+            // Empty or non-numeric font-size text leaves the font size as it was.
+            if (Double.TryParse(cmbFieldFontSize3.Text, out double fieldSize))
+                txtField3.FontSize = fieldSize;
             txtField3.FontWeight = (chkFieldFontBold3.IsChecked.Value) ? FontWeights.Bold : FontWeights.Normal;
             txtField3.FontStyle = (chkFieldFontItalic3.IsChecked.Value) ? FontStyles.Italic : FontStyles.Normal;
             Canvas.SetLeft(tbHeader3, (double)sptHeaderLeft3.Value);
             Canvas.SetTop(tbHeader3, (double)sptHeaderTop3.Value);
             tbHeader3.Foreground = new System.Windows.Media.SolidColorBrush(HeaderColor3.Color);
             tbHeader3.FontFamily = new FontFamily(cmbHeaderFontName3.Text);
-            tbHeader3.FontSize = Double.Parse(cmbHeaderFontSize3.Text);
+            if (Double.TryParse(cmbHeaderFontSize3.Text, out double headerSize))
+                tbHeader3.FontSize = headerSize;
             tbHeader3.FontWeight = (chkHeaderFontBold3.IsChecked.Value) ? FontWeights.Bold : FontWeights.Normal;
             tbHeader3.FontStyle = (chkHeaderFontItalic3.IsChecked.Value) ? FontStyles.Italic : FontStyles.Normal;
             tbHeader3.Text = txtHeader3.Text;
@@ -311,7 +315,7 @@ namespace Client
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnHeader4VisibilityChanged(object e, DevExpress.Xpf.Editors.EditValueChangedEventArgs o)
         {
-            if (chkHeader4.IsChecked.Value)
+            if (chkField4.IsChecked.Value && chkHeader4.IsChecked.Value)
             {
                 tbHeader4.Visibility = Visibility.Visible;
             }
@@ -340,15 +344,17 @@ namespace Client
             txtField4.Opacity = 1d - (double)sptFieldOpacity4.Value / 100;
             txtField4.Foreground = new System.Windows.Media.SolidColorBrush(FieldForeColor4.Color);
             txtField4.FontFamily = new FontFamily(cmbFieldFontName4.Text);
-            // Throws FormatException on empty or non-numeric font-size text.
-            txtField4.FontSize = Double.Parse(cmbFieldFontSize4.Text);
+            // Empty or non-numeric font-size text leaves the font size as it was.
+            if (Double.TryParse(cmbFieldFontSize4.Text, out double fieldSize))
+                txtField4.FontSize = fieldSize;
             txtField4.FontWeight = (chkFieldFontBold4.IsChecked.Value) ? FontWeights.Bold : FontWeights.Normal;
             txtField4.FontStyle = (chkFieldFontItalic4.IsChecked.Value) ? FontStyles.Italic : FontStyles.Normal;
             Canvas.SetLeft(tbHeader4, (double)sptHeaderLeft4.Value);
             Canvas.SetTop(tbHeader4, (double)sptHeaderTop4.Value);
             tbHeader4.Foreground = new System.Windows.Media.SolidColorBrush(HeaderColor4.Color);
             tbHeader4.FontFamily = new FontFamily(cmbHeaderFontName4.Text);
-            tbHeader4.FontSize = Double.Parse(cmbHeaderFontSize4.Text);
+            if (Double.TryParse(cmbHeaderFontSize4.Text, out double headerSize))
+                tbHeader4.FontSize = headerSize;
             tbHeader4.FontWeight = (chkHeaderFontBold4.IsChecked.Value) ? FontWeights.Bold : FontWeights.Normal;
             tbHeader4.FontStyle = (chkHeaderFontItalic4.IsChecked.Value) ? FontStyles.Italic : FontStyles.Normal;
             tbHeader4.Text = txtHeader4.Text;
@@ -388,7 +394,7 @@ namespace Client
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnHeader5VisibilityChanged(object e, DevExpress.Xpf.Editors.EditValueChangedEventArgs o)
         {
-            if (chkHeader5.IsChecked.Value)
+            if (chkField5.IsChecked.Value && chkHeader5.IsChecked.Value)
             {
                 tbHeader5.Visibility = Visibility.Visible;
             }
@@ -417,15 +423,17 @@ namespace Client
             txtField5.Opacity = 1d - (double)sptFieldOpacity5.Value / 100;
             txtField5.Foreground = new System.Windows.Media.SolidColorBrush(FieldForeColor5.Color);
             txtField5.FontFamily = new FontFamily(cmbFieldFontName5.Text);
-            // Throws FormatException on empty or non-numeric font-size text.
-            txtField5.FontSize = Double.Parse(cmbFieldFontSize5.Text);
+            // Empty or non-numeric font-size text leaves the font size as it was.
+            if (Double.TryParse(cmbFieldFontSize5.Text, out double fieldSize))
+                txtField5.FontSize = fieldSize;
             txtField5.FontWeight = (chkFieldFontBold5.IsChecked.Value) ? FontWeights.Bold : FontWeights.Normal;
             txtField5.FontStyle = (chkFieldFontItalic5.IsChecked.Value) ? FontStyles.Italic : FontStyles.Normal;
             Canvas.SetLeft(tbHeader5, (double)sptHeaderLeft5.Value);
             Canvas.SetTop(tbHeader5, (double)sptHeaderTop5.Value);
             tbHeader5.Foreground = new System.Windows.Media.SolidColorBrush(HeaderColor5.Color);
             tbHeader5.FontFamily = new FontFamily(cmbHeaderFontName5.Text);
-            tbHeader5.FontSize = Double.Parse(cmbHeaderFontSize5.Text);
+            if (Double.TryParse(cmbHeaderFontSize5.Text, out double headerSize))
+                tbHeader5.FontSize = headerSize;
             tbHeader5.FontWeight = (chkHeaderFontBold5.IsChecked.Value) ? FontWeights.Bold : FontWeights.Normal;
             tbHeader5.FontStyle = (chkHeaderFontItalic5.IsChecked.Value) ? FontStyles.Italic : FontStyles.Normal;
             tbHeader5.Text = txtHeader5.Text;
@@ -465,7 +473,7 @@ namespace Client
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnHeader6VisibilityChanged(object e, DevExpress.Xpf.Editors.EditValueChangedEventArgs o)
         {
-            if (chkHeader6.IsChecked.Value)
+            if (chkField6.IsChecked.Value && chkHeader6.IsChecked.Value)
             {
                 tbHeader6.Visibility = Visibility.Visible;
             }
@@ -494,15 +502,17 @@ namespace Client
             txtField6.Opacity = 1d - (double)sptFieldOpacity6.Value / 100;
             txtField6.Foreground = new System.Windows.Media.SolidColorBrush(FieldForeColor6.Color);
             txtField6.FontFamily = new FontFamily(cmbFieldFontName6.Text);
-            // Throws FormatException on empty or non-numeric font-size text.
-            txtField6.FontSize = Double.Parse(cmbFieldFontSize6.Text);
+            // Empty or non-numeric font-size text leaves the font size as it was.
+            if (Double.TryParse(cmbFieldFontSize6.Text, out double fieldSize))
+                txtField6.FontSize = fieldSize;
             txtField6.FontWeight = (chkFieldFontBold6.IsChecked.Value) ? FontWeights.Bold : FontWeights.Normal;
             txtField6.FontStyle = (chkFieldFontItalic6.IsChecked.Value) ? FontStyles.Italic : FontStyles.Normal;
             Canvas.SetLeft(tbHeader6, (double)sptHeaderLeft6.Value);
             Canvas.SetTop(tbHeader6, (double)sptHeaderTop6.Value);
             tbHeader6.Foreground = new System.Windows.Media.SolidColorBrush(HeaderColor6.Color);
             tbHeader6.FontFamily = new FontFamily(cmbHeaderFontName6.Text);
-            tbHeader6.FontSize = Double.Parse(cmbHeaderFontSize6.Text);
+            if (Double.TryParse(cmbHeaderFontSize6.Text, out double headerSize))
+                tbHeader6.FontSize = headerSize;
             tbHeader6.FontWeight = (chkHeaderFontBold6.IsChecked.Value) ? FontWeights.Bold : FontWeights.Normal;
             tbHeader6.FontStyle = (chkHeaderFontItalic6.IsChecked.Value) ? FontStyles.Italic : FontStyles.Normal;
             tbHeader6.Text = txtHeader6.Text;

@@ -21,9 +21,10 @@ namespace Client {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnHeader7VisibilityChanged(System.Object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e) {
-            // Hidden, not Collapsed, keeps the header's space. Visibility follows the checkbox
-            // even during updates; only the dirty flag is suppressed.
-            if (chkHeader7.IsChecked.Value) {
+            // Hidden, not Collapsed, keeps the header's space. The header shows only when its
+            // field is shown too. Visibility follows the checkboxes even during updates; only the
+            // dirty flag is suppressed.
+            if (chkField7.IsChecked.Value && chkHeader7.IsChecked.Value) {
                 tbHeader7.Visibility = Visibility.Visible;
             }
             else {
@@ -54,16 +55,20 @@ namespace Client {
             txtField7.Opacity = (1 - ((double)(sptFieldOpacity7.Value))/100);
             txtField7.Foreground = new System.Windows.Media.SolidColorBrush(FieldForeColor7.Color);
             txtField7.FontFamily = new System.Windows.Media.FontFamily(cmbFieldFontName7.Text);
-            // Double.Parse uses the current culture and throws on empty or non-numeric text in the
-            // font size box.
-            txtField7.FontSize = System.Double.Parse(cmbFieldFontSize7.Text);
+            // The text is parsed in the current culture; empty or non-numeric text in the font size
+            // box leaves the font size as it was.
+            if (System.Double.TryParse(cmbFieldFontSize7.Text, out double fieldSize)) {
+                txtField7.FontSize = fieldSize;
+            }
             txtField7.FontWeight = (chkFieldFontBold7.IsChecked.Value ? System.Windows.FontWeights.Bold : System.Windows.FontWeights.Normal);
             txtField7.FontStyle = (chkFieldFontItalic7.IsChecked.Value ? System.Windows.FontStyles.Italic : System.Windows.FontStyles.Normal);
             Canvas.SetLeft(tbHeader7, ((double)(sptHeaderLeft7.Value)));
             Canvas.SetTop(tbHeader7, ((double)(sptHeaderTop7.Value)));
             tbHeader7.Foreground = new System.Windows.Media.SolidColorBrush(HeaderColor7.Color);
             tbHeader7.FontFamily = new System.Windows.Media.FontFamily(cmbHeaderFontName7.Text);
-            tbHeader7.FontSize = System.Double.Parse(cmbHeaderFontSize7.Text);
+            if (System.Double.TryParse(cmbHeaderFontSize7.Text, out double headerSize)) {
+                tbHeader7.FontSize = headerSize;
+            }
             tbHeader7.FontWeight = (chkHeaderFontBold7.IsChecked.Value ? System.Windows.FontWeights.Bold : System.Windows.FontWeights.Normal);
             tbHeader7.FontStyle = (chkHeaderFontItalic7.IsChecked.Value ? System.Windows.FontStyles.Italic : System.Windows.FontStyles.Normal);
             // The header text is copied from its editor each time styles are applied, not bound to
@@ -98,7 +103,7 @@ namespace Client {
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnHeader8VisibilityChanged(System.Object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e) {
-            if (chkHeader8.IsChecked.Value) {
+            if (chkField8.IsChecked.Value && chkHeader8.IsChecked.Value) {
                 tbHeader8.Visibility = Visibility.Visible;
             }
             else {
@@ -122,14 +127,18 @@ namespace Client {
             txtField8.Opacity = (1 - ((double)(sptFieldOpacity8.Value))/100);
             txtField8.Foreground = new System.Windows.Media.SolidColorBrush(FieldForeColor8.Color);
             txtField8.FontFamily = new System.Windows.Media.FontFamily(cmbFieldFontName8.Text);
-            txtField8.FontSize = System.Double.Parse(cmbFieldFontSize8.Text);
+            if (System.Double.TryParse(cmbFieldFontSize8.Text, out double fieldSize)) {
+                txtField8.FontSize = fieldSize;
+            }
             txtField8.FontWeight = (chkFieldFontBold8.IsChecked.Value ? System.Windows.FontWeights.Bold : System.Windows.FontWeights.Normal);
             txtField8.FontStyle = (chkFieldFontItalic8.IsChecked.Value ? System.Windows.FontStyles.Italic : System.Windows.FontStyles.Normal);
             Canvas.SetLeft(tbHeader8, ((double)(sptHeaderLeft8.Value)));
             Canvas.SetTop(tbHeader8, ((double)(sptHeaderTop8.Value)));
             tbHeader8.Foreground = new System.Windows.Media.SolidColorBrush(HeaderColor8.Color);
             tbHeader8.FontFamily = new System.Windows.Media.FontFamily(cmbHeaderFontName8.Text);
-            tbHeader8.FontSize = System.Double.Parse(cmbHeaderFontSize8.Text);
+            if (System.Double.TryParse(cmbHeaderFontSize8.Text, out double headerSize)) {
+                tbHeader8.FontSize = headerSize;
+            }
             tbHeader8.FontWeight = (chkHeaderFontBold8.IsChecked.Value ? System.Windows.FontWeights.Bold : System.Windows.FontWeights.Normal);
             tbHeader8.FontStyle = (chkHeaderFontItalic8.IsChecked.Value ? System.Windows.FontStyles.Italic : System.Windows.FontStyles.Normal);
             tbHeader8.Text = txtHeader8.Text;
@@ -158,7 +167,7 @@ namespace Client {
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnHeader9VisibilityChanged(System.Object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e) {
-            if (chkHeader9.IsChecked.Value) {
+            if (chkField9.IsChecked.Value && chkHeader9.IsChecked.Value) {
                 tbHeader9.Visibility = Visibility.Visible;
             }
             else {
@@ -182,14 +191,18 @@ namespace Client {
             txtField9.Opacity = (1 - ((double)(sptFieldOpacity9.Value))/100);
             txtField9.Foreground = new System.Windows.Media.SolidColorBrush(FieldForeColor9.Color);
             txtField9.FontFamily = new System.Windows.Media.FontFamily(cmbFieldFontName9.Text);
-            txtField9.FontSize = System.Double.Parse(cmbFieldFontSize9.Text);
+            if (System.Double.TryParse(cmbFieldFontSize9.Text, out double fieldSize)) {
+                txtField9.FontSize = fieldSize;
+            }
             txtField9.FontWeight = (chkFieldFontBold9.IsChecked.Value ? System.Windows.FontWeights.Bold : System.Windows.FontWeights.Normal);
             txtField9.FontStyle = (chkFieldFontItalic9.IsChecked.Value ? System.Windows.FontStyles.Italic : System.Windows.FontStyles.Normal);
             Canvas.SetLeft(tbHeader9, ((double)(sptHeaderLeft9.Value)));
             Canvas.SetTop(tbHeader9, ((double)(sptHeaderTop9.Value)));
             tbHeader9.Foreground = new System.Windows.Media.SolidColorBrush(HeaderColor9.Color);
             tbHeader9.FontFamily = new System.Windows.Media.FontFamily(cmbHeaderFontName9.Text);
-            tbHeader9.FontSize = System.Double.Parse(cmbHeaderFontSize9.Text);
+            if (System.Double.TryParse(cmbHeaderFontSize9.Text, out double headerSize)) {
+                tbHeader9.FontSize = headerSize;
+            }
             tbHeader9.FontWeight = (chkHeaderFontBold9.IsChecked.Value ? System.Windows.FontWeights.Bold : System.Windows.FontWeights.Normal);
             tbHeader9.FontStyle = (chkHeaderFontItalic9.IsChecked.Value ? System.Windows.FontStyles.Italic : System.Windows.FontStyles.Normal);
             tbHeader9.Text = txtHeader9.Text;
@@ -218,7 +231,7 @@ namespace Client {
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnHeader10VisibilityChanged(System.Object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e) {
-            if (chkHeader10.IsChecked.Value) {
+            if (chkField10.IsChecked.Value && chkHeader10.IsChecked.Value) {
                 tbHeader10.Visibility = Visibility.Visible;
             }
             else {
@@ -242,14 +255,18 @@ namespace Client {
             txtField10.Opacity = (1 - ((double)(sptFieldOpacity10.Value))/100);
             txtField10.Foreground = new System.Windows.Media.SolidColorBrush(FieldForeColor10.Color);
             txtField10.FontFamily = new System.Windows.Media.FontFamily(cmbFieldFontName10.Text);
-            txtField10.FontSize = System.Double.Parse(cmbFieldFontSize10.Text);
+            if (System.Double.TryParse(cmbFieldFontSize10.Text, out double fieldSize)) {
+                txtField10.FontSize = fieldSize;
+            }
             txtField10.FontWeight = (chkFieldFontBold10.IsChecked.Value ? System.Windows.FontWeights.Bold : System.Windows.FontWeights.Normal);
             txtField10.FontStyle = (chkFieldFontItalic10.IsChecked.Value ? System.Windows.FontStyles.Italic : System.Windows.FontStyles.Normal);
             Canvas.SetLeft(tbHeader10, ((double)(sptHeaderLeft10.Value)));
             Canvas.SetTop(tbHeader10, ((double)(sptHeaderTop10.Value)));
             tbHeader10.Foreground = new System.Windows.Media.SolidColorBrush(HeaderColor10.Color);
             tbHeader10.FontFamily = new System.Windows.Media.FontFamily(cmbHeaderFontName10.Text);
-            tbHeader10.FontSize = System.Double.Parse(cmbHeaderFontSize10.Text);
+            if (System.Double.TryParse(cmbHeaderFontSize10.Text, out double headerSize)) {
+                tbHeader10.FontSize = headerSize;
+            }
             tbHeader10.FontWeight = (chkHeaderFontBold10.IsChecked.Value ? System.Windows.FontWeights.Bold : System.Windows.FontWeights.Normal);
             tbHeader10.FontStyle = (chkHeaderFontItalic10.IsChecked.Value ? System.Windows.FontStyles.Italic : System.Windows.FontStyles.Normal);
             tbHeader10.Text = txtHeader10.Text;

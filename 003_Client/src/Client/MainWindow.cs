@@ -195,7 +195,8 @@ namespace Client
             cmbResolution.SelectedIndex = n;
             
             // Polls every 100 ms until the device reports a frame rate, then runs the post-start
-            // layout in OnCameraReadyCheck.
+            // layout in OnCameraReadyCheck. A poll left from an earlier switch is stopped first.
+            if (dtWebcam != null) dtWebcam.Stop();
             dtWebcam = new System.Windows.Threading.DispatcherTimer(System.Windows.Threading.DispatcherPriority.Normal, this.Dispatcher);
             dtWebcam.Interval = new TimeSpan(0, 0, 0, 0, 100);
             dtWebcam.Tick += OnCameraReadyCheck;
@@ -269,7 +270,10 @@ namespace Client
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnResolutionChanged(object sender, EditValueChangedEventArgs e)
         {
-            if (isInitialized == true) return;
+            // OnCameraReadyCheck calls this with no sender to apply the chosen resolution to the
+            // new device; only editor changes are skipped while isInitialized is set or just
+            // after a camera switch.
+            if (isInitialized == true && sender != null) return;
             if (cmbResolution.EditValue == null)
             {
                 return;
@@ -278,10 +282,10 @@ namespace Client
             {
                 return;
             }
-            // Debounce: a resolution change within 1 s of a camera switch is dropped. For example,
+            // Debounce: an editor change within 1 s of a camera switch is dropped. For example,
             // a change 400 ms after the switch returns here.
             TimeSpan ts = DateTime.Now - lastSaveTime;
-            if (ts.TotalMilliseconds < 1000)
+            if (sender != null && ts.TotalMilliseconds < 1000)
             {
                 return;
             }
@@ -635,7 +639,7 @@ namespace Client
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ValidateNumber(object sender, DevExpress.Xpf.Editors.ValidationEventArgs e)
         {
-            string val = e.Value.ToString();
+            string val = Convert.ToString(e.Value);
             Double num;
             try
             {
@@ -753,6 +757,7 @@ namespace Client
         {
             writeColorIcon = null;
             webcam.OpacityMask = null;
+            imgPhotoFrame.OpacityMask = null;
             isCapturing = true;
         }
 

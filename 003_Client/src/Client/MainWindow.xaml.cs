@@ -195,6 +195,7 @@ namespace Client
             }
             catch (Exception iex)
             {
+                Mouse.OverrideCursor = null;
                 MessageBox.Show("Error: " + iex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return;
             }
@@ -317,14 +318,15 @@ namespace Client
 
         private void OnOpenFolderClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
-            string strAppPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string strAppPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             strAppPath += "\\OnlineUpdate.exe";
             try
             {
                 System.Diagnostics.Process.Start(strAppPath);
             }
-            catch
+            catch (Exception iex)
             {
+                MessageBox.Show("Error: " + iex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
         }
 

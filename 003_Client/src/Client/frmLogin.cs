@@ -45,7 +45,8 @@ namespace Client
                 return;
             }
             // A new proxy is built on every attempt and stored in App.ClientProxy, so later
-            // windows use the endpoint chosen here.
+            // windows use the endpoint chosen here. The proxy of an earlier attempt is aborted.
+            if (App.ClientProxy != null) App.ClientProxy.Abort();
             App.ClientProxy = new Client.SigninService.SigninServiceClient(App.ClientContext, ResourceLocator.StringTable.GWICHCfgOF(24330));
             string server = ((DevExpress.Xpf.Editors.TextEditBase)txtServerURL).Text.Trim();
             // A suffix is appended only when the entered server lacks the marker text, so a value
@@ -57,18 +58,18 @@ namespace Client
 
             address = ResourceLocator.StringTable.GWICHCfgOF(24386) + server + ResourceLocator.StringTable.GWICHCfgOF(24410);
             App.ClientProxy.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
-            // Only opening the channel is guarded; a failure inside Login or CheckClientVersion is
-            // not caught here and escapes the handler.
+            // A failure to open the channel, or inside Login or CheckClientVersion, is shown and
+            // leaves the dialog open.
             try
             {
                 App.ClientProxy.Open();
+                result = App.ClientProxy.Login(((DevExpress.Xpf.Editors.TextEditBase)txtUserName).Text, ((DevExpress.Xpf.Editors.TextEditBase)txtPassword).Text);
             }
             catch (System.Exception ex)
             {
                 System.Windows.MessageBox.Show(ex.Message, App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
                 return;
             }
-            result = App.ClientProxy.Login(((DevExpress.Xpf.Editors.TextEditBase)txtUserName).Text, ((DevExpress.Xpf.Editors.TextEditBase)txtPassword).Text);
             // Any reply other than the success text is shown to the user as the message, so the
             // service decides the wording.
             if (result != ResourceLocator.StringTable.GWICHCfgOF(24442))
@@ -86,7 +87,15 @@ namespace Client
             string clientVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             clientVersion = clientVersion.Substring(0, clientVersion.Length - 2);
 
-            result = App.ClientProxy.CheckClientVersion(clientVersion);
+            try
+            {
+                result = App.ClientProxy.CheckClientVersion(clientVersion);
+            }
+            catch (System.Exception ex)
+            {
+                System.Windows.MessageBox.Show(ex.Message, App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
+                return;
+            }
             if (result != ResourceLocator.StringTable.GWICHCfgOF(24442))
             {
                 DevExpress.Xpf.Core.DXMessageBox.Show(result, App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);

@@ -445,6 +445,7 @@ namespace Client
 				DisplayPassportImage(vPassportID);
 			} else {
 				// Refresh List
+				navGroupPassport.Items.Clear();
 				PopulatePassportList();
 			}
 			// vDirty is cleared only after all three tabs have saved.

@@ -93,6 +93,7 @@ namespace Client
             this.txtField9.Text = "";
             this.txtField10.Text = "";
             this.txtSeat.Text = "";
+            this.imgPhoto.Source = null;
             this.tbPrompt.Text = "";
             this.tbPosition.Text = "";
             this.cmdFirstRecord.IsEnabled = false;
@@ -207,6 +208,7 @@ namespace Client
             this.txtField10.Text = "";
             this.txtBarcode.Text = "";
             this.txtSeat.Text = "";
+            this.imgPhoto.Source = null;
             this.tbPrompt.Text = "";
             this.tbPosition.Text = "";
             this.cmdFirstRecord.IsEnabled = false;

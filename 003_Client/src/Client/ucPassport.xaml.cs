@@ -52,43 +52,55 @@ namespace Client
         public void DoGetPassport(int PassportID)
         {
             PassportDataAccess passport = new PassportDataAccess();
-            passport.Load(PassportID);
-            // When no row is found, the editors keep their previous values.
-            if (passport.Read())
+            try
             {
-                this.txtPassportName.Text = passport.PassportName;
-                this.sptWidth.Value = (decimal)passport.PassportWidth;
-                this.sptHeight.Value = (decimal)passport.PassportHeight;
-                this.chkPhoto.IsChecked = new bool?(passport.UsePhoto);
-                this.sptPhotoWidth.Value = (decimal)passport.PhotoWidth;
-                this.sptPhotoHeight.Value = (decimal)passport.PhotoHeight;
-                this.sptPhotoLeft.Value = (decimal)passport.PhotoLeft;
-                this.sptPhotoTop.Value = (decimal)passport.PhotoTop;
+                passport.Load(PassportID);
+                // When no row is found, the editors keep their previous values.
+                if (passport.Read())
+                {
+                    this.txtPassportName.Text = passport.PassportName;
+                    this.sptWidth.Value = (decimal)passport.PassportWidth;
+                    this.sptHeight.Value = (decimal)passport.PassportHeight;
+                    this.chkPhoto.IsChecked = new bool?(passport.UsePhoto);
+                    this.sptPhotoWidth.Value = (decimal)passport.PhotoWidth;
+                    this.sptPhotoHeight.Value = (decimal)passport.PhotoHeight;
+                    this.sptPhotoLeft.Value = (decimal)passport.PhotoLeft;
+                    this.sptPhotoTop.Value = (decimal)passport.PhotoTop;
+                }
             }
-            passport.Dispose();
+            finally
+            {
+                passport.Dispose();
+            }
             passport = null;
         }
 
         public void DoSavePassport(int templateID)
         {
             PassportDataAccess passport = new PassportDataAccess();
-            passport.Load(templateID);
-            if (passport.Read())
+            try
             {
-                passport.PassportName = this.txtPassportName.Text;
-                passport.PassportWidth = (double)this.sptWidth.Value;
-                passport.PassportHeight = (double)this.sptHeight.Value;
-                // IsChecked.Value throws if the check box is ever in its indeterminate state.
-                passport.UsePhoto = this.chkPhoto.IsChecked.Value;
-                passport.PhotoWidth = (double)this.sptPhotoWidth.Value;
-                passport.PhotoHeight = (double)this.sptPhotoHeight.Value;
-                passport.PhotoLeft = (double)this.sptPhotoLeft.Value;
-                passport.PhotoTop = (double)this.sptPhotoTop.Value;
-                // Only an existing record is updated; an ID with no row saves nothing, and no
-                // error is reported.
-                passport.Save();
+                passport.Load(templateID);
+                if (passport.Read())
+                {
+                    passport.PassportName = this.txtPassportName.Text;
+                    passport.PassportWidth = (double)this.sptWidth.Value;
+                    passport.PassportHeight = (double)this.sptHeight.Value;
+                    // IsChecked.Value throws if the check box is ever in its indeterminate state.
+                    passport.UsePhoto = this.chkPhoto.IsChecked.Value;
+                    passport.PhotoWidth = (double)this.sptPhotoWidth.Value;
+                    passport.PhotoHeight = (double)this.sptPhotoHeight.Value;
+                    passport.PhotoLeft = (double)this.sptPhotoLeft.Value;
+                    passport.PhotoTop = (double)this.sptPhotoTop.Value;
+                    // Only an existing record is updated; an ID with no row saves nothing, and no
+                    // error is reported.
+                    passport.Save();
+                }
             }
-            passport.Dispose();
+            finally
+            {
+                passport.Dispose();
+            }
             passport = null;
         }
 

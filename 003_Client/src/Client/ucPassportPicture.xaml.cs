@@ -175,8 +175,17 @@ namespace Client
 
             // This image is only used to check the pixel size. A picture wider than 3840 or taller
             // than 2160 is rejected, and the text box, preview and mBitmap keep their earlier
-            // values.
-            BitmapImage biTmp = new BitmapImage(new Uri(open.FileName));
+            // values. A file that is not a picture is refused with the decoder's message.
+            BitmapImage biTmp;
+            try
+            {
+                biTmp = new BitmapImage(new Uri(open.FileName));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
             if (biTmp.PixelWidth > 3840 || biTmp.PixelHeight > 2160)
             {
                 MessageBox.Show("Picture's resolution " + biTmp.PixelWidth.ToString() + "x" + biTmp.PixelHeight.ToString() + " is too high. "

@@ -80,7 +80,7 @@ namespace Client
         /// </summary>
         private void cmbFontSize_Validate(object sender, ValidationEventArgs e)
         {
-            string s = e.Value.ToString();
+            string s = Convert.ToString(e.Value);
             try
             {
                 if (double.Parse(s) < 1)
@@ -201,8 +201,8 @@ namespace Client
         }
 
         /// <summary>
-        /// An empty text is refused here as well, because the editor's validation does not stop the
-        /// button from running. The new item's TextID is its position plus one, counted before the
+        /// An empty text, or a font size that is not a number, is refused here as well, because the
+        /// editors' validation does not stop the button from running. The new item's TextID is its position plus one, counted before the
         /// Add.
         /// </summary>
         private void cmdAdd_Click(object sender, RoutedEventArgs e)
@@ -213,12 +213,18 @@ namespace Client
                 txtContent.Focus();
                 return;
             }
+            if (!double.TryParse(Convert.ToString(cmbFontSize.EditValue), out double fontSize))
+            {
+                MessageBox.Show("ขนาดอักษรไม่ถูกต้อง", App.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+                cmbFontSize.Focus();
+                return;
+            }
             gPassportText.Add(new PassportTextData()
             {
                 TextID = gPassportText.Count + 1,
                 Text = txtContent.Text,
                 FontName = cmbFontName.Text,
-                FontSize = double.Parse(cmbFontSize.EditValue.ToString()),
+                FontSize = fontSize,
                 FontItalic = chkItalic.IsChecked.Value,
                 FontBold = chkBold.IsChecked.Value,
                 Color = pupColor.Color.ToString(),
@@ -330,11 +336,16 @@ namespace Client
         private void cmdApply_Click(object sender, RoutedEventArgs e)
         {
             int index = tvText.FocusedRowHandle;
+            // A size that is not a number is refused before the item is changed.
+            if (!double.TryParse(Convert.ToString(cmbFontSize.EditValue), out double fontSize))
+            {
+                MessageBox.Show("ขนาดอักษรไม่ถูกต้อง", App.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+                cmbFontSize.Focus();
+                return;
+            }
             gPassportText[index].Text = txtContent.Text;
             gPassportText[index].FontName = cmbFontName.Text;
-            // This parse throws if the size text is not a number. It depends on the editor holding
-            // a valid value.
-            gPassportText[index].FontSize = double.Parse(cmbFontSize.EditValue.ToString());
+            gPassportText[index].FontSize = fontSize;
             gPassportText[index].Color = pupColor.Color.ToString();
             gPassportText[index].Direction = cmbDirection.SelectedIndex;
             gPassportText[index].DirectionText = (cmbDirection.SelectedIndex == 0) ? "แนวนอน" : "แนวตั้ง";

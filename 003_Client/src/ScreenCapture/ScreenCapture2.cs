@@ -45,10 +45,17 @@ namespace ScreenCapture
             // The target is brought to the front before copying because only on-screen pixels are
             // copied; anything overlapping it would be captured too.
             WindowNative.SetForegroundWindow(windowHandle);
-            BitmapSource result = ScreenCapture2.CaptureBitmap(windowHandle, windowPosition.X, windowPosition.Y, windowPosition.Width, windowPosition.Height, writeClipBoard);
-            if (window != null)
+            BitmapSource result;
+            try
             {
-                window.Close();
+                result = ScreenCapture2.CaptureBitmap(windowHandle, windowPosition.X, windowPosition.Y, windowPosition.Width, windowPosition.Height, writeClipBoard);
+            }
+            finally
+            {
+                if (window != null)
+                {
+                    window.Close();
+                }
             }
             return result;
         }
@@ -95,10 +102,11 @@ namespace ScreenCapture
             finally
             {
                 // Cleanup runs even when capture fails; the bitmap source has already copied the
-                // pixels, so deleting the GDI bitmap here does not affect the result.
-                GdiNative.DeleteObject(zero);
+                // pixels, so deleting the GDI bitmap here does not affect the result. The memory DC
+                // is deleted first, because a bitmap still selected into a DC cannot be deleted.
                 WindowNative.ReleaseDC(WindowNative.GetDesktopWindow(), intPtr);
                 GdiNative.DeleteDC(intPtr2);
+                GdiNative.DeleteObject(zero);
             }
             return result;
         }

@@ -210,48 +210,58 @@ namespace TextLayers
             adapter.UpdateCommand.Parameters.Add(ResourceLocator.StringTable.GetString(10544), System.Data.DbType.Double, 8, ResourceLocator.StringTable.GetString(10560));
             adapter.UpdateCommand.Parameters.Add(ResourceLocator.StringTable.GetString(640), System.Data.DbType.Double, 8, ResourceLocator.StringTable.GetString(654));
             adapter.UpdateCommand.Parameters.Add(ResourceLocator.StringTable.GetString(666), System.Data.DbType.Double, 8, ResourceLocator.StringTable.GetString(678));
-            System.Data.DataSet dataSet = new System.Data.DataSet(ResourceLocator.StringTable.GetString(11054));
-            adapter.Fill(dataSet);
-            System.Data.DataTable table = dataSet.Tables[0];
-            System.Data.DataRow row;
-            // A row added through Rows.Add is in the Added state, so adapter.Update runs the
-            // InsertCommand for it. A filled row that is only edited is Modified, so Update runs
-            // the UpdateCommand instead. Unless both NewRecord and the query agree, the wrong
-            // command runs.
-            if (newRecord)
+            try
             {
-                // The row is added to the table before its fields are filled. Its state is still
-                // Added when Update runs, so the order of these lines does not change which
-                // command is used.
-                row = table.NewRow();
-                table.Rows.Add(row);
-                // The key is written only for a new row. For an existing row, textId is used only
-                // to select it and is never rewritten.
-                row[ResourceLocator.StringTable.GetString(10250)] = textId;
+                System.Data.DataSet dataSet = new System.Data.DataSet(ResourceLocator.StringTable.GetString(11054));
+                adapter.Fill(dataSet);
+                System.Data.DataTable table = dataSet.Tables[0];
+                System.Data.DataRow row;
+                // A row added through Rows.Add is in the Added state, so adapter.Update runs the
+                // InsertCommand for it. A filled row that is only edited is Modified, so Update runs
+                // the UpdateCommand instead. Unless both NewRecord and the query agree, the wrong
+                // command runs.
+                if (newRecord)
+                {
+                    // The row is added to the table before its fields are filled. Its state is still
+                    // Added when Update runs, so the order of these lines does not change which
+                    // command is used.
+                    row = table.NewRow();
+                    table.Rows.Add(row);
+                    // The key is written only for a new row. For an existing row, textId is used only
+                    // to select it and is never rewritten.
+                    row[ResourceLocator.StringTable.GetString(10250)] = textId;
+                }
+                else
+                {
+                    // The fill must return at least one row here. If no row matches textId, Rows[0]
+                    // throws instead of saving. Only the first row is changed even if more come back.
+                    row = table.Rows[0];
+                }
+                // Fields are copied from this object in the same column order the reader uses in
+                // ReadRecord, so a round trip keeps every value.
+                row[ResourceLocator.StringTable.GetString(10280)] = text;
+                row[ResourceLocator.StringTable.GetString(6674)] = passportId;
+                row[ResourceLocator.StringTable.GetString(10314)] = fontName;
+                row[ResourceLocator.StringTable.GetString(10356)] = fontSize;
+                // The flags are stored from bool values. ReadRecord reads them back as 16-bit
+                // integers, where only 1 counts as true.
+                row[ResourceLocator.StringTable.GetString(10402)] = fontItalic;
+                row[ResourceLocator.StringTable.GetString(10448)] = fontBold;
+                row[ResourceLocator.StringTable.GetString(10484)] = color;
+                row[ResourceLocator.StringTable.GetString(10522)] = direction;
+                row[ResourceLocator.StringTable.GetString(10560)] = angle;
+                row[ResourceLocator.StringTable.GetString(654)] = left;
+                row[ResourceLocator.StringTable.GetString(678)] = top;
+                adapter.Update(dataSet);
+                return true;
             }
-            else
+            finally
             {
-                // The fill must return at least one row here. If no row matches textId, Rows[0]
-                // throws instead of saving. Only the first row is changed even if more come back.
-                row = table.Rows[0];
+                adapter.SelectCommand.Dispose();
+                adapter.InsertCommand.Dispose();
+                adapter.UpdateCommand.Dispose();
+                adapter.Dispose();
             }
-            // Fields are copied from this object in the same column order the reader uses in
-            // ReadRecord, so a round trip keeps every value.
-            row[ResourceLocator.StringTable.GetString(10280)] = text;
-            row[ResourceLocator.StringTable.GetString(6674)] = passportId;
-            row[ResourceLocator.StringTable.GetString(10314)] = fontName;
-            row[ResourceLocator.StringTable.GetString(10356)] = fontSize;
-            // The flags are stored from bool values. ReadRecord reads them back as 16-bit
-            // integers, where only 1 counts as true.
-            row[ResourceLocator.StringTable.GetString(10402)] = fontItalic;
-            row[ResourceLocator.StringTable.GetString(10448)] = fontBold;
-            row[ResourceLocator.StringTable.GetString(10484)] = color;
-            row[ResourceLocator.StringTable.GetString(10522)] = direction;
-            row[ResourceLocator.StringTable.GetString(10560)] = angle;
-            row[ResourceLocator.StringTable.GetString(654)] = left;
-            row[ResourceLocator.StringTable.GetString(678)] = top;
-            adapter.Update(dataSet);
-            return true;
         }
         /// <summary>
         /// Opens a reader on the shared project connection and keeps it in this object. ReadRecord
@@ -323,9 +333,11 @@ namespace TextLayers
         public int DeleteById(int id)
         {
             string sql = ResourceLocator.StringTable.GetString(7830) + id.ToString();
-            System.Data.Common.DbCommand command = new System.Data.SQLite.SQLiteCommand(Client.App.ConnectionProject);
-            command.CommandText = sql;
-            return command.ExecuteNonQuery();
+            using (System.Data.Common.DbCommand command = new System.Data.SQLite.SQLiteCommand(Client.App.ConnectionProject))
+            {
+                command.CommandText = sql;
+                return command.ExecuteNonQuery();
+            }
         }
         /// <summary>
         /// Runs one fixed statement from the string table on the project connection and returns the
@@ -334,9 +346,11 @@ namespace TextLayers
         public int ExecuteStatement()
         {
             string sql = ResourceLocator.StringTable.GetString(8074);
-            System.Data.Common.DbCommand command = new System.Data.SQLite.SQLiteCommand(Client.App.ConnectionProject);
-            command.CommandText = sql;
-            return command.ExecuteNonQuery();
+            using (System.Data.Common.DbCommand command = new System.Data.SQLite.SQLiteCommand(Client.App.ConnectionProject))
+            {
+                command.CommandText = sql;
+                return command.ExecuteNonQuery();
+            }
         }
 
         /// <summary>

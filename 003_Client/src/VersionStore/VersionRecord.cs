@@ -54,25 +54,35 @@ namespace VersionStore
             adapter.InsertCommand.Parameters.Add(ResourceLocator.StringTable.GWICHCfgOF(24032), System.Data.DbType.String, 255, ResourceLocator.StringTable.GWICHCfgOF(24052));
             adapter.UpdateCommand = new System.Data.SQLite.SQLiteCommand(ResourceLocator.StringTable.GWICHCfgOF(24070), Client.App.ConnectionProject);
             adapter.UpdateCommand.Parameters.Add(ResourceLocator.StringTable.GWICHCfgOF(24032), System.Data.DbType.String, 255, ResourceLocator.StringTable.GWICHCfgOF(24052));
-            System.Data.DataSet dataSet = new System.Data.DataSet(ResourceLocator.StringTable.GWICHCfgOF(24164));
-            ((System.Data.Common.DataAdapter)adapter).Fill(dataSet);
-            System.Data.DataTable table = dataSet.Tables[0];
-            System.Data.DataRow row;
-            // When NewRecord is false the table must already hold at least one row, or Rows[0]
-            // throws; only the first row is ever updated.
-            if (isNewRecord)
+            try
             {
-                row = table.NewRow();
-                table.Rows.Add(row);
+                System.Data.DataSet dataSet = new System.Data.DataSet(ResourceLocator.StringTable.GWICHCfgOF(24164));
+                ((System.Data.Common.DataAdapter)adapter).Fill(dataSet);
+                System.Data.DataTable table = dataSet.Tables[0];
+                System.Data.DataRow row;
+                // When NewRecord is false the table must already hold at least one row, or Rows[0]
+                // throws; only the first row is ever updated.
+                if (isNewRecord)
+                {
+                    row = table.NewRow();
+                    table.Rows.Add(row);
+                }
+                else
+                {
+                    row = table.Rows[0];
+                }
+                row[ResourceLocator.StringTable.GWICHCfgOF(24052)] = (object)version;
+                ((System.Data.Common.DataAdapter)adapter).Update(dataSet);
+                // The result is always true; a failing query surfaces as an exception, not as false.
+                return true;
             }
-            else
+            finally
             {
-                row = table.Rows[0];
+                adapter.SelectCommand.Dispose();
+                adapter.InsertCommand.Dispose();
+                adapter.UpdateCommand.Dispose();
+                adapter.Dispose();
             }
-            row[ResourceLocator.StringTable.GWICHCfgOF(24052)] = (object)version;
-            ((System.Data.Common.DataAdapter)adapter).Update(dataSet);
-            // The result is always true; a failing query surfaces as an exception, not as false.
-            return true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
